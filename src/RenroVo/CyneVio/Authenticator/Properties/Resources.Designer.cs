@@ -1,0 +1,2 @@
+namespace RenroVo.CyneVio.Authenticator.Properties {
+}

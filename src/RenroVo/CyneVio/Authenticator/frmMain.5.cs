@@ -1,0 +1,101 @@
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
+using Microsoft.Identity.Client;
+using NorthernApex;
+using NorthernApex.Logger;
+using NorthernApex.RFID.FEIG;
+using NorthernApex.RFID.FEIG.FEUSB;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+
+
+namespace RenroVo.CyneVio.Authenticator
+{
+    public partial class frmMain : Form
+    {
+        public enum RunState { Startup, UserLogin, DataEntry, ReadTag, WriteTag, AuthError }
+
+        /// <summary>
+        /// Signs the current user out, removes every cached account and returns to the login tab.
+        /// </summary>
+        async private void Retry()
+        {
+            // The user is cleared and the login tab is shown before any await, so the form leaves
+            // the signed-in state even if account removal fails.
+            CurrentB2CUser = null;
+            MainTabControl.SelectedTabPage = loginTab;
+            IEnumerable<IAccount> accounts = await _pca.GetAccountsAsync();
+            try
+            {
+                // GetAccountsAsync is called again after each removal rather than looping over one
+                // list, so the loop stops only once the cache reports no accounts left.
+                while (accounts.Any())
+                {
+                    await _pca.RemoveAsync(accounts.FirstOrDefault());
+                    accounts = await _pca.GetAccountsAsync();
+                }
+                // The connection buttons are switched off only after every account is removed; if
+                // an MSAL call throws, this line is skipped and the error is only logged.
+                UpdateConnectionButtons(false);
+            }
+            catch (MsalException msalEx)
+            {
+                _L.Log(LogLevel.Error, string.Format("Error Acquiring Token: {0}", msalEx));
+            }
+        }
+
+        /// <summary>
+        /// Returns false and leaves the lookup untouched when the query gives null. SelectedValue
+        /// becomes the caption of the only visible column.
+        /// </summary>
+        async private Task<bool> PopulateCboMaster(string Filter, LookUpEdit LookUp, string SelectedValue)
+        {
+            List<MasterItemRecord> records = await _dm.ExecuteToListAsync<MasterItemRecord>(Filter);
+            if(records != null)
+            {
+                LookUp.Properties.NullText = "";
+                LookUp.Properties.DataSource = records;
+                LookUp.Properties.DisplayMember = "DisplayText";
+                LookUp.Properties.ValueMember = "Id";
+                LookUp.Properties.PopulateColumns();
+                foreach (LookUpColumnInfo column in LookUp.Properties.Columns)
+                    column.Visible = column.FieldName == "DisplayText";
+                LookUp.Properties.Columns["DisplayText"].Caption = SelectedValue;
+                // Clears any earlier choice so the lookup starts empty against the new list.
+                LookUp.EditValue = null;
+                return true;
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// Method will create a new item from the on-screen fields and save it to the database
+        /// </summary>
+        async private void RefreshItem()
+        {
+            Item i = new Item();
+            i.Product = ProductLookUp.Text;
+            i.Location = LocationLookUp.Text;
+            i.Model = ModelLookUp.Text;
+            i.Color = ColorLookUp.Text;
+            i.Size = SizeLookUp.Text;
+            i.Batch = BatchLookUp.Text;
+            i.SerialNo = SerialTextEdit.Text;
+            i.Secret = SecretTextEdit.Text;
+            i.Notes = NotesMemo.Text;
+            // InsertedOn and UpdatedOn come from two separate DateTime.Now calls, so they can
+            // differ slightly.
+            i.InsertedOn = DateTime.Now;
+            i.InsertedBy = CurrentDbUser.Id;
+            i.ItemGroupId = -1;
+            i.Status = "Created";
+            i.UpdatedOn = DateTime.Now;
+            CurrentItem = i;
+
+            await _dm.InsertAsync(CurrentItem);
+        }
+    }
+}

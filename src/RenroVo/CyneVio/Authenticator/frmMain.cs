@@ -1,0 +1,229 @@
+using DevExpress.Utils;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.DXErrorProvider;
+using DevExpress.XtraSpellChecker;
+using DevExpress.XtraSpellChecker.Native;
+using RenroVo.CyneVio.Authenticator.My;
+using Microsoft.Identity.Client;
+using NorthernApex;
+using NorthernApex.RFID.FEIG;
+using NorthernApex.RFID.FEIG.FEUSB.ISCMIFARE;
+using NorthernApex.RFID.FEIG.NXP.MIFARE;
+using NorthernApex.RFID.FEIG.OBIDComm;
+using RestSharp;
+using System;
+using System.Diagnostics;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+
+namespace RenroVo.CyneVio.Authenticator
+{
+	public partial class frmMain : System.Windows.Forms.Form
+    {
+		private void HandleWriteData(object sender, NorthernApex.RFID.FEIG.FeigControl.WriteDataEventArgs data)
+		{
+			// Reader events arrive off the UI thread; the handler re-posts itself to the form
+			// thread before touching controls, then returns.
+			if (InvokeRequired == true)
+			{
+				BeginInvoke(new EventHandler<FeigControl.WriteDataEventArgs>(HandleWriteData), new object[] {
+					sender,
+					data
+				});
+				return;
+			}
+			if (data.Success)
+			{
+				RFTagEncrypt mResponse = new RFTagEncrypt();
+				var rfTagEncrypt = mResponse;
+				ulong TagID = data.Result.SerialNumber;
+				// X10 writes the serial as at least ten upper-case hex digits, zero-padded, so 255
+				// becomes 00000000FF.
+				rfTagEncrypt.UID = TagID.ToString("X10");
+				mResponse.RSSI = data.Result.RSSI;
+				mResponse.HiFrequency = data.Result.HiFrequency;
+				mResponse.LastReading = DateTime.Now;
+				ProcessTagAsync(mResponse);
+			}
+		}
+
+		private void HandleStatusChange(object sender, FeigControl.StatusChangeEventArgs data)
+		{
+			if (InvokeRequired == true)
+			{
+				BeginInvoke(new EventHandler<FeigControl.StatusChangeEventArgs>(HandleStatusChange), new object[] {
+					sender,
+					data
+				});
+				return;
+			}
+			WriteLog(Logger.LogLevel.Debug, data.State.ToString());
+		}
+
+		private void HandleRfidTag(object sender, FeigControl.RFIDTagEventArgs data)
+		{
+			if (InvokeRequired == true)
+			{
+				BeginInvoke(new EventHandler<FeigControl.RFIDTagEventArgs>(HandleRfidTag), new object[] {
+					sender,
+					data
+				});
+				return;
+			}
+			switch (CurrentRunState)
+			{
+				case RunState.ReadProduct:
+					{
+						// Exactly one tag starts crypting and display; zero clears the step, and
+						// more than one is refused with a message instead of picking a tag.
+						if (data.Tags.Count == 1)
+						{
+							reader.StartPINCrypt();
+							CurrentStep.State = DevExpress.XtraEditors.StepProgressBarItemState.Active;
+							CurrentStep.ContentBlock2.Caption = data.Tags[0].Version;
+							ShowTransponderAsync(data.Tags[0]);
+						}
+						else if (data.Tags.Count == 0)
+						{
+							CurrentStep.State = DevExpress.XtraEditors.StepProgressBarItemState.Inactive;
+							CurrentStep.ContentBlock2.Caption = "";
+						}
+						else
+						{
+							CurrentStep.State = DevExpress.XtraEditors.StepProgressBarItemState.Inactive;
+							CurrentStep.ContentBlock2.Caption = My.Resources.frmMain_Err_TooManyTagDetected;
+						}
+
+						break;
+					}
+			}
+		}
+
+		private void HandleConnectionStatus(bool Connected)
+		{
+			if (InvokeRequired == true)
+			{
+				// Uses the reader's own delegate type so BeginInvoke can marshal the single bool
+				// argument.
+				FeigControl.ConnectionStatusChangedDelegate del = new FeigControl.ConnectionStatusChangedDelegate(HandleConnectionStatus);
+				BeginInvoke(del, new object[] { Connected });
+				return;
+			}
+			RefreshInfoLabel();
+			if (Connected == true)
+			{
+				// Reset is only offered while the reader reports a non-zero device ID.
+				ResetButton.Enabled = reader.DeviceID != 0;
+				int DeviceID = reader.DeviceID;
+				ReportStatusAsync(DeviceID.ToString());
+				WriteLog(Logger.LogLevel.Debug, string.Format("FeigControl Connected to Device: {0}", reader.DeviceID));
+			}
+			else
+			{
+				ResetButton.Enabled = reader.DeviceID != 0;
+				// Dropping the device on disconnect makes ValidateConnection fail until a device
+				// is reported again.
+				vendorDevice = null;
+				WriteLog(Logger.LogLevel.Debug, string.Format("FeigControl Not Connected to a Device: {0}", reader.DeviceID));
+			}
+		}
+
+		protected void ChangeState(RunState NewState)
+		{
+			try
+			{
+				// Exit runs before the state fields change and entry after, so each hook sees the
+				// state it concerns; an exception is logged and leaves the state part-updated.
+				OnStateExit(CurrentRunState); PreviousRunState = CurrentRunState; CurrentRunState = NewState; OnStateEntry(CurrentRunState);
+			}
+			catch (Exception ex)
+			{
+				WriteLog(Logger.LogLevel.Error, string.Format("Error in Application State Change: {0}", ex));
+			}
+		}
+
+		protected void OnStateEntry(RunState EnteringState)
+		{
+			try
+			{
+				switch ( EnteringState)
+				{
+				}
+			}
+			catch (Exception ex)
+			{
+				WriteLog(Logger.LogLevel.Error, string.Format("Error Entering State: {0}", ex));
+			}
+		}
+
+		protected void OnStateExit(RunState ExitingState)
+		{
+			try
+			{
+				switch ( ExitingState)
+				{
+				}
+			}
+			catch (Exception ex)
+			{
+				WriteLog(Logger.LogLevel.Error, string.Format("Error Exiting State: {0}", ex));
+			}
+		}
+
+		private bool ValidateConnection(out string NotFoundReason)
+		{
+			NotFoundReason = "";
+			// Cleared first so a failed check never leaves a value from an earlier successful
+			// validation.
+			credentialsValid = false;
+
+			if (vendorDevice == null)
+			{
+				NotFoundReason = My.Resources.sys_DeviceSearchFailure;
+				return false;
+			}
+			if (CurrentDbUser == null)
+			{
+				// Device found but no signed-in user, so the reason reports the device as found.
+				NotFoundReason = My.Resources.sys_DeviceSearchFound;
+				return false;
+			}
+			if (dbVendorDeviceOperations.Instance.Validate(vendorDevice) == false)
+			{
+				NotFoundReason = My.Resources.sys_DeviceSearchFoundInvalid;
+				return false;
+			}
+			if (dbUserOperations.Instance.Validate(CurrentDbUser) == false)
+			{
+				NotFoundReason = My.Resources.sys_DeviceSearchFoundUserNotValid;
+				return false;
+			}
+			// The vendor IDs of device and user must match; a reader registered to one vendor
+			// cannot be used by a user of another.
+			if ((dbVendorDeviceOperations.Instance.GetVenderID(vendorDevice) != dbUserOperations.Instance.GetVenderID(CurrentDbUser)))
+			{
+				NotFoundReason = My.Resources.sys_DeviceSearchFoundUserDeviceVendorMismatch;
+				return false;
+			}
+			// Repeats the earlier checks so credentialsValid is true only when every check passed;
+			// each early return leaves it false, as set at the top.
+			credentialsValid = (dbVendorDeviceOperations.Instance.Validate(vendorDevice) && dbUserOperations.Instance.Validate(CurrentDbUser) && dbUserOperations.Instance.Validate(CurrentDbUser) && (dbVendorDeviceOperations.Instance.GetVenderID(vendorDevice) == dbUserOperations.Instance.GetVenderID(CurrentDbUser))) ? true : false;
+			return credentialsValid;
+		}
+
+		/// <summary>
+		/// Log callback for MSAL; forwards level and message to the app log and ignores the PII
+		/// flag.
+		/// </summary>
+		private static void FormatLogMessage(Microsoft.Identity.Client.LogLevel level, string message, bool containsPii)
+		{
+			string mInfo = string.Format(My.Resources.frmMain_Trace_LogEventLog, level, message);
+			StringBuilder mLogMessage = new StringBuilder();
+			StringBuilder mHappyConcatString;
+			mHappyConcatString = mLogMessage.Append(mInfo);
+			frmMain.WriteLog(string.Concat(RenroVo.CyneVio.Authenticator.My.Settings.Default.app_ClassName, "On Rest Log "), mLogMessage.ToString());
+			mLogMessage.Clear();
+		}
+	}
+}
