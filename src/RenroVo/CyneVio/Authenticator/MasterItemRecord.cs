@@ -75,6 +75,14 @@ namespace RenroVo.CyneVio.Authenticator
             return string.Format("{0}-{1}", this.detailCode, this.codeDescShort);
         }
 
+        /// <summary>
+        /// DisplayString as a property, for the lookups that bind to it by name.
+        /// </summary>
+        public string DisplayText
+        {
+            get { return this.DisplayString(); }
+        }
+
         public override string ToString()
         {
             // The timeStamp value is formatted using the current culture. Unlike dbVendorDevice,

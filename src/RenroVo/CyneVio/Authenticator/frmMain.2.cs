@@ -127,9 +127,9 @@ namespace RenroVo.CyneVio.Authenticator
             // Any nonzero value gives true and only 0 gives false, so 1 and 7 both turn visual
             // styles on.
             this.DisconnectButton.UseVisualStyleBackColor = ConstantProvider.GetInt32(1120) != 0;
-            // A click on this button runs OnFormShownAsync, which must match EventHandler (object,
+            // A click on this button runs Retry, which must match EventHandler (object,
             // EventArgs). Renaming the method means updating this line.
-            this.DisconnectButton.Click += new EventHandler(this.OnFormShownAsync);
+            this.DisconnectButton.Click += new EventHandler(this.Retry);
             // 
             // ConnectButton
             // 
@@ -141,8 +141,8 @@ namespace RenroVo.CyneVio.Authenticator
             this.ConnectButton.Text = ResourceStrings.GetString(2354);
             this.ConnectButton.UseVisualStyleBackColor = ConstantProvider.GetInt32(1160) != 0;
             this.ConnectButton.Visible = ConstantProvider.GetInt32(1164) != 0;
-            // A click on this button runs OnFormClosingAsync.
-            this.ConnectButton.Click += new EventHandler(this.OnFormClosingAsync);
+            // A click on this button runs btnListen_Click.
+            this.ConnectButton.Click += new EventHandler(this.btnListen_Click);
             // 
             // userNameLabel
             // 
@@ -576,8 +576,8 @@ namespace RenroVo.CyneVio.Authenticator
             this.nextButton.UseVisualStyleBackColor = ConstantProvider.GetInt32(2096) != 0;
             // Sets whether nextButton is visible when the form opens. Nonzero means visible.
             this.nextButton.Visible = ConstantProvider.GetInt32(2100) != 0;
-            // A click on nextButton runs OnRefreshClickAsync.
-            this.nextButton.Click += new EventHandler(this.OnRefreshClickAsync);
+            // A click on nextButton runs RefreshItem.
+            this.nextButton.Click += new EventHandler(this.RefreshItem);
             // 
             // ResultTabPage
             // 

@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Threading;
 using System.Windows.Forms;
-using NorthernApex.RFID.FEIG.OBIDComm;
+using static NorthernApex.RFID.FEIG.OBIDComm;
 using NorthernApex.RFID.FEIG.FEIGComponents;
 using DevExpress.XtraEditors;
 
@@ -29,9 +29,9 @@ namespace RenroVo.CyneVio.Authenticator
 				LogMemo.Text = "Did you scan a fake? No info in the vendor table";
 				return;
 			}
-			// A stored item with ConfidenceRank 0 is rejected as fake, unlike a missing item,
+			// A stored item with RFIDKey 0 is rejected as fake, unlike a missing item,
 			// which is only suspected.
-			if (tag.ConfidenceRank == 0)
+			if (tag.RFIDKey == 0)
 			{
 				LogMemo.Text = "Fake Fake Fake Fake. We know what we scanned";
 				return;
@@ -42,9 +42,9 @@ namespace RenroVo.CyneVio.Authenticator
 
 		async void SaveTag(RFTagEncrypt tagEncrypt)
 		{
-			CurrentItem.CreatedDate = DateTime.Now;
-			rfidTagMaster.UserId = CurrentDbUser.Id;
-			rfidTagMaster.TagId = tagEncrypt.TagId;
+			CurrentItem.InitialDate = DateTime.Now;
+			rfidTagMaster.SoldToVendorKey = CurrentDbUser.VendorKey;
+			rfidTagMaster.TagUID = tagEncrypt.TagUID;
 
 			await DataService.SaveTagEncryptAsync(tagEncrypt);
 
@@ -52,9 +52,9 @@ namespace RenroVo.CyneVio.Authenticator
 			// item below links to it.
 			if (rfidTagMaster.Id == 0)
 			{
-				rfidTagMaster.EncryptedData = tagEncrypt.EncryptedData;
+				rfidTagMaster.TagEncryption = tagEncrypt.EncryptionKey2;
 				rfidTagMaster.Status = "New";
-				rfidTagMaster.CreatedDate = DateTime.Now;
+				rfidTagMaster.TimeStamp = DateTime.Now;
 				dbRFIDTagMaster master = await DataService.CreateRfidTagMasterAsync(rfidTagMaster);
 				rfidTagMaster.Id = master.Id;
 			}
@@ -65,7 +65,7 @@ namespace RenroVo.CyneVio.Authenticator
 
 			// Must follow the create or update above, otherwise a new master's Id would still be 0
 			// here.
-			CurrentItem.MasterId = rfidTagMaster.Id;
+			CurrentItem.RFIDKey = rfidTagMaster.Id;
 			await DataService.CreateItemAsync(CurrentItem);
 
 			stepItemSix.State = StepProgressBarItemState.Active;
@@ -83,14 +83,14 @@ namespace RenroVo.CyneVio.Authenticator
 			}
 			else
 			{
-				// An existing master is writable only while unlocked, or when locked but never
-				// written (WriteCount 0).
-				canWrite = !rfidTagMaster.IsLocked ? true : rfidTagMaster.WriteCount == 0;
+				// An existing master is writable only while not active, or when active but not yet
+				// linked to an item (ItemKey 0).
+				canWrite = !rfidTagMaster.IsActive() ? true : rfidTagMaster.ItemKey == 0;
 			}
 
 			if (canWrite)
 			{
-				reader.WriteBlocks(0, transponderData.Data);
+				reader.StartWriteTag(Timeout.Infinite, Convert.ToUInt64(transponderData.UID, 16));
 				stepItemTwo.State = StepProgressBarItemState.Active;
 				// Sleep blocks the UI thread, so each step change may not repaint until the method
 				// returns.

@@ -5,6 +5,7 @@ using System;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using LogLevel = RenroVo.CyneVio.Library.LogLevel;
 
 namespace RenroVo.CyneVio.Authenticator
 {

@@ -10,6 +10,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
+using LogLevel = NorthernApex.Logger.LogLevel;
 
 
 namespace RenroVo.CyneVio.Authenticator
@@ -21,7 +22,7 @@ namespace RenroVo.CyneVio.Authenticator
         /// <summary>
         /// Signs the current user out, removes every cached account and returns to the login tab.
         /// </summary>
-        async private void Retry()
+        async private void Retry(object sender, EventArgs e)
         {
             // The user is cleared and the login tab is shown before any await, so the form leaves
             // the signed-in state even if account removal fails.
@@ -74,25 +75,25 @@ namespace RenroVo.CyneVio.Authenticator
         /// <summary>
         /// Method will create a new item from the on-screen fields and save it to the database
         /// </summary>
-        async private void RefreshItem()
+        async private void RefreshItem(object sender, EventArgs e)
         {
             Item i = new Item();
-            i.Product = ProductLookUp.Text;
-            i.Location = LocationLookUp.Text;
-            i.Model = ModelLookUp.Text;
-            i.Color = ColorLookUp.Text;
-            i.Size = SizeLookUp.Text;
-            i.Batch = BatchLookUp.Text;
-            i.SerialNo = SerialTextEdit.Text;
-            i.Secret = SecretTextEdit.Text;
-            i.Notes = NotesMemo.Text;
-            // InsertedOn and UpdatedOn come from two separate DateTime.Now calls, so they can
+            i.ItemType = ProductLookUp.Text;
+            i.ItemSubType = LocationLookUp.Text;
+            i.Category = ModelLookUp.Text;
+            i.SubCategory = ColorLookUp.Text;
+            i.League = SizeLookUp.Text;
+            i.Team = BatchLookUp.Text;
+            i.Entity = SerialTextEdit.Text;
+            i.ItemName = SecretTextEdit.Text;
+            i.Description = NotesMemo.Text;
+            // InitialDate and TimeStamp come from two separate DateTime.Now calls, so they can
             // differ slightly.
-            i.InsertedOn = DateTime.Now;
-            i.InsertedBy = CurrentDbUser.Id;
-            i.ItemGroupId = -1;
+            i.InitialDate = DateTime.Now;
+            i.InitialVendorKey = CurrentDbUser.VendorKey;
+            i.RFIDKey = -1;
             i.Status = "Created";
-            i.UpdatedOn = DateTime.Now;
+            i.TimeStamp = DateTime.Now;
             CurrentItem = i;
 
             await _dm.InsertAsync(CurrentItem);

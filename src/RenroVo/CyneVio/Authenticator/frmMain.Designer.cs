@@ -44,7 +44,7 @@ namespace RenroVo.CyneVio.Authenticator
 				JsonWebToken jsonWebToken = InstanceHolder0792.Invoke(SingletonHolder1012.Call(), SingletonHolder0442.Invoke(result));
 				CurrentB2CUser = SingletonHolder1202.Call(jsonWebToken);
 				CurrentDbUser = null;
-				ShowErrorAsync(InstanceHolder096.Invoke(CurrentB2CUser));
+				LoadUser(InstanceHolder096.Invoke(CurrentB2CUser));
 				string format = ResourceStrings.GetString(2222);
 				Claim firstClaim = SharedHolder032.Invoke(jsonWebToken, ResourceStrings.GetString(2235));
 				string firstValue = firstClaim == null ? null : InstanceHolder035.Call(firstClaim);

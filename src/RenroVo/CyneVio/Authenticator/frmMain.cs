@@ -6,10 +6,11 @@ using DevExpress.XtraSpellChecker.Native;
 using RenroVo.CyneVio.Authenticator.My;
 using Microsoft.Identity.Client;
 using NorthernApex;
+using Logger = NorthernApex.Logger;
 using NorthernApex.RFID.FEIG;
 using NorthernApex.RFID.FEIG.FEUSB.ISCMIFARE;
 using NorthernApex.RFID.FEIG.NXP.MIFARE;
-using NorthernApex.RFID.FEIG.OBIDComm;
+using static NorthernApex.RFID.FEIG.OBIDComm;
 using RestSharp;
 using System;
 using System.Diagnostics;
@@ -21,7 +22,7 @@ namespace RenroVo.CyneVio.Authenticator
 {
 	public partial class frmMain : System.Windows.Forms.Form
     {
-		private void HandleWriteData(object sender, NorthernApex.RFID.FEIG.FeigControl.WriteDataEventArgs data)
+		private void HandleWriteData(object sender, FeigControl.WriteDataEventArgs data)
 		{
 			// Reader events arrive off the UI thread; the handler re-posts itself to the form
 			// thread before touching controls, then returns.
@@ -33,18 +34,18 @@ namespace RenroVo.CyneVio.Authenticator
 				});
 				return;
 			}
-			if (data.Success)
+			if (data.result)
 			{
 				RFTagEncrypt mResponse = new RFTagEncrypt();
 				var rfTagEncrypt = mResponse;
-				ulong TagID = data.Result.SerialNumber;
+				ulong TagID = data.WriteTagReq.TagUID;
 				// X10 writes the serial as at least ten upper-case hex digits, zero-padded, so 255
 				// becomes 00000000FF.
-				rfTagEncrypt.UID = TagID.ToString("X10");
-				mResponse.RSSI = data.Result.RSSI;
-				mResponse.HiFrequency = data.Result.HiFrequency;
-				mResponse.LastReading = DateTime.Now;
-				ProcessTagAsync(mResponse);
+				rfTagEncrypt.TagUID = TagID.ToString("X10");
+				mResponse.EncryptionKey1 = data.WriteTagReq.GetSignature();
+				mResponse.EncryptionKey2 = data.WriteTagReq.GetEncryptedString();
+				mResponse.EncryptionDate = DateTime.Now;
+				SaveTag(mResponse);
 			}
 		}
 
@@ -58,7 +59,7 @@ namespace RenroVo.CyneVio.Authenticator
 				});
 				return;
 			}
-			WriteLog(Logger.LogLevel.Debug, data.State.ToString());
+			WriteLog(Logger.LogLevel.Debug, data.Status.ToString());
 		}
 
 		private void HandleRfidTag(object sender, FeigControl.RFIDTagEventArgs data)
@@ -73,18 +74,18 @@ namespace RenroVo.CyneVio.Authenticator
 			}
 			switch (CurrentRunState)
 			{
-				case RunState.ReadProduct:
+				case RunState.ReadTag:
 					{
 						// Exactly one tag starts crypting and display; zero clears the step, and
 						// more than one is refused with a message instead of picking a tag.
-						if (data.Tags.Count == 1)
+						if (data.TagList.Count == 1)
 						{
-							reader.StartPINCrypt();
+							reader.StopReadTag();
 							CurrentStep.State = DevExpress.XtraEditors.StepProgressBarItemState.Active;
-							CurrentStep.ContentBlock2.Caption = data.Tags[0].Version;
-							ShowTransponderAsync(data.Tags[0]);
+							CurrentStep.ContentBlock2.Caption = data.TagList[0].Version;
+							ProcessTransponder(data.TagList[0]);
 						}
-						else if (data.Tags.Count == 0)
+						else if (data.TagList.Count == 0)
 						{
 							CurrentStep.State = DevExpress.XtraEditors.StepProgressBarItemState.Inactive;
 							CurrentStep.ContentBlock2.Caption = "";
@@ -114,22 +115,22 @@ namespace RenroVo.CyneVio.Authenticator
 			if (Connected == true)
 			{
 				// Reset is only offered while the reader reports a non-zero device ID.
-				ResetButton.Enabled = reader.DeviceID != 0;
-				int DeviceID = reader.DeviceID;
-				ReportStatusAsync(DeviceID.ToString());
-				WriteLog(Logger.LogLevel.Debug, string.Format("FeigControl Connected to Device: {0}", reader.DeviceID));
+				ResetButton.Enabled = reader.DeviceId != 0;
+				int DeviceID = reader.DeviceId;
+				ActivateCode(DeviceID.ToString());
+				WriteLog(Logger.LogLevel.Debug, string.Format("FeigControl Connected to Device: {0}", reader.DeviceId));
 			}
 			else
 			{
-				ResetButton.Enabled = reader.DeviceID != 0;
+				ResetButton.Enabled = reader.DeviceId != 0;
 				// Dropping the device on disconnect makes ValidateConnection fail until a device
 				// is reported again.
 				vendorDevice = null;
-				WriteLog(Logger.LogLevel.Debug, string.Format("FeigControl Not Connected to a Device: {0}", reader.DeviceID));
+				WriteLog(Logger.LogLevel.Debug, string.Format("FeigControl Not Connected to a Device: {0}", reader.DeviceId));
 			}
 		}
 
-		protected void ChangeState(RunState NewState)
+		protected internal void ChangeState(RunState NewState)
 		{
 			try
 			{
@@ -216,7 +217,7 @@ namespace RenroVo.CyneVio.Authenticator
 		/// Log callback for MSAL; forwards level and message to the app log and ignores the PII
 		/// flag.
 		/// </summary>
-		private static void FormatLogMessage(Microsoft.Identity.Client.LogLevel level, string message, bool containsPii)
+		internal static void FormatLogMessage(Microsoft.Identity.Client.LogLevel level, string message, bool containsPii)
 		{
 			string mInfo = string.Format(My.Resources.frmMain_Trace_LogEventLog, level, message);
 			StringBuilder mLogMessage = new StringBuilder();
