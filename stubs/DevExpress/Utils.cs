@@ -7,13 +7,10 @@ using System.Windows.Forms;
 
 namespace DevExpress.Utils
 {
-    /// <summary>Horizontal text alignment.</summary>
+    /// <summary>Horizontal text alignment (the form uses Center).</summary>
     public enum HorzAlignment
     {
-        Default = 0,
-        Near = 1,
-        Center = 2,
-        Far = 3
+        Center = 2
     }
 
     /// <summary>
@@ -35,7 +32,6 @@ namespace DevExpress.Utils
 
         public Font Font
         {
-            get { return font; }
             set { font = value; OnChanged(); }
         }
 
@@ -49,24 +45,10 @@ namespace DevExpress.Utils
             if (handler != null) handler(this, EventArgs.Empty);
         }
 
-        private bool fontApplied;
-
-        /// <summary>
-        /// Sets control.Font from Font while UseFont is on; when UseFont goes off again the
-        /// control's own (ambient) font comes back.
-        /// </summary>
+        /// <summary>Sets control.Font from Font while UseFont is on.</summary>
         internal void ApplyFont(Control control)
         {
-            if (Options.UseFont && font != null)
-            {
-                if (!Equals(control.Font, font)) control.Font = font;
-                fontApplied = true;
-            }
-            else if (fontApplied)
-            {
-                control.ResetFont();
-                fontApplied = false;
-            }
+            if (Options.UseFont && font != null && !Equals(control.Font, font)) control.Font = font;
         }
     }
 
@@ -113,12 +95,9 @@ namespace DevExpress.Utils.Behaviors
     /// <summary>Holds behaviours attached to controls; none are attached by this program.</summary>
     public class BehaviorManager : Component, ISupportInitialize
     {
-        public BehaviorManager() { }
-
-        /// <summary>Creates the manager and adds it to <paramref name="container"/>.</summary>
         public BehaviorManager(IContainer container)
         {
-            if (container != null) container.Add(this);
+            container.Add(this);
         }
 
         public void BeginInit() { }

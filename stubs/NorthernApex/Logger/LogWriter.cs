@@ -37,58 +37,32 @@ namespace NorthernApex.Logger
 
         /// <summary>
         /// Appends one line. string.Format is applied only when args are given, because callers
-        /// pass preformatted text that may contain braces. Line breaks inside the message are
-        /// kept as " | " so each entry stays on one line. Failures to write the file (locked,
-        /// missing folder, no rights) are swallowed: logging never breaks the caller.
+        /// pass preformatted text that may contain braces. Line breaks inside the message become
+        /// " | " so each entry stays on one line. Failures to write the file are swallowed:
+        /// logging never breaks the caller.
         /// </summary>
         public void Log(LogLevel level, string format, params object[] args)
         {
-            string message = format ?? string.Empty;
-
-            if ((args != null) && (args.Length > 0))
-            {
-                try
-                {
-                    message = string.Format(CultureInfo.InvariantCulture, message, args);
-                }
-                catch (FormatException)
-                {
-                    // Keep the raw text and the arguments rather than losing the entry.
-                    message = message + " [args: " + string.Join(", ", args) + "]";
-                }
-            }
-
-            message = message.Replace("\r\n", " | ").Replace('\n', ' ').Replace('\r', ' ');
+            string message = ((args != null) && (args.Length > 0)) ? string.Format(CultureInfo.InvariantCulture, format, args) : format;
 
             string line = string.Format(
                 CultureInfo.InvariantCulture,
                 "{0:yyyy-MM-dd HH:mm:ss.fff} [{1}] {2}{3}",
                 DateTime.Now,
                 level,
-                message,
+                (message ?? string.Empty).Replace("\r\n", " | ").Replace('\n', ' ').Replace('\r', ' '),
                 Environment.NewLine);
 
             lock (_Sync)
             {
-                if (string.IsNullOrEmpty(_Path))
-                {
-                    return;
-                }
-
                 try
                 {
-                    File.AppendAllText(_Path, line);
+                    if (!string.IsNullOrEmpty(_Path))
+                    {
+                        File.AppendAllText(_Path, line);
+                    }
                 }
-                catch (IOException)
-                {
-                }
-                catch (UnauthorizedAccessException)
-                {
-                }
-                catch (NotSupportedException)
-                {
-                }
-                catch (ArgumentException)
+                catch (Exception ex) when ((ex is IOException) || (ex is UnauthorizedAccessException) || (ex is NotSupportedException) || (ex is ArgumentException))
                 {
                 }
             }

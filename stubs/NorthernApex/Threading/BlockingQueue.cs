@@ -1,11 +1,9 @@
 // Stand-in for NorthernApex.Threading.BlockingQueue<T>: a thread-safe FIFO queue that is itself a
-// WaitHandle, signalled while it holds items and unsignalled while empty, so it can be waited on
-// with WaitHandle.WaitAny together with events. It keeps a private ManualResetEvent (set on
-// Enqueue, reset when the last item is taken) and shares that event's OS handle through
-// SafeWaitHandle (without owning it, so the handle is closed once, by the event).
+// WaitHandle, signalled while it holds items, so it can be waited on with WaitHandle.WaitAny
+// together with events. It shares the OS handle of a private ManualResetEvent (set on Enqueue,
+// reset when the last item is taken) without owning it, so only the event closes it.
 namespace NorthernApex.Threading
 {
-    using System;
     using System.Collections.Generic;
     using System.Threading;
 
@@ -18,10 +16,7 @@ namespace NorthernApex.Threading
         private readonly Queue<T> _Queue;
         private readonly ManualResetEvent _HasItems = new ManualResetEvent(false);
 
-        /// <summary>
-        /// Capacity is a hint for the initial size only; 0 (or less) means no hint. The queue is
-        /// never bounded and Enqueue never blocks.
-        /// </summary>
+        /// <summary>Capacity is a hint for the initial size only (0: none); the queue is not bounded.</summary>
         public BlockingQueue(int Capacity)
         {
             _Queue = (Capacity > 0) ? new Queue<T>(Capacity) : new Queue<T>();
@@ -39,17 +34,6 @@ namespace NorthernApex.Threading
             }
         }
 
-        public int Count
-        {
-            get
-            {
-                lock (_Sync)
-                {
-                    return _Queue.Count;
-                }
-            }
-        }
-
         public void Enqueue(T Item)
         {
             lock (_Sync)
@@ -63,56 +47,26 @@ namespace NorthernApex.Threading
         /// <summary>Takes the oldest item, waiting for one while the queue is empty.</summary>
         public T Dequeue()
         {
-            T Item;
-            TryDequeue(Timeout.Infinite, out Item);
-            return Item;
-        }
-
-        /// <summary>Takes the oldest item, waiting at most Timeout_ms; false when none came.</summary>
-        public bool TryDequeue(int Timeout_ms, out T Item)
-        {
             lock (_Sync)
             {
-                if (_Queue.Count == 0)
+                while (_Queue.Count == 0)
                 {
-                    if (Timeout_ms == Timeout.Infinite)
-                    {
-                        while (_Queue.Count == 0)
-                        {
-                            Monitor.Wait(_Sync);
-                        }
-                    }
-                    else
-                    {
-                        DateTime deadline = DateTime.UtcNow.AddMilliseconds(Math.Max(0, Timeout_ms));
-
-                        while (_Queue.Count == 0)
-                        {
-                            int left = (int)(deadline - DateTime.UtcNow).TotalMilliseconds;
-
-                            if ((left <= 0) || !Monitor.Wait(_Sync, left) && (_Queue.Count == 0))
-                            {
-                                Item = default(T);
-                                return false;
-                            }
-                        }
-                    }
+                    Monitor.Wait(_Sync);
                 }
 
-                Item = _Queue.Dequeue();
+                T item = _Queue.Dequeue();
 
                 if (_Queue.Count == 0)
                 {
                     _HasItems.Reset();
                 }
 
-                return true;
+                return item;
             }
         }
 
         protected override void Dispose(bool explicitDisposing)
         {
-            // Our SafeWaitHandle does not own the handle; the event closes it.
             base.Dispose(explicitDisposing);
 
             if (explicitDisposing)

@@ -10,7 +10,7 @@ namespace NorthernApex.Threading
     public abstract class ThreadManager
     {
         /// <summary>How long Stop() waits for the worker to end.</summary>
-        public const int STOP_TIMEOUT_MS = 5000;
+        private const int STOP_TIMEOUT_MS = 5000;
 
         protected LogWriter _Log = LogWriter.Default;
 
@@ -20,10 +20,6 @@ namespace NorthernApex.Threading
         private readonly object _Sync = new object();
         private Thread _Thread;
 
-        protected ThreadManager()
-        {
-        }
-
         public LogWriter Log
         {
             get { return _Log; }
@@ -32,17 +28,6 @@ namespace NorthernApex.Threading
         public virtual string Name
         {
             get { return GetType().Name; }
-        }
-
-        public bool IsRunning
-        {
-            get
-            {
-                lock (_Sync)
-                {
-                    return (_Thread != null) && _Thread.IsAlive;
-                }
-            }
         }
 
         protected abstract void ThreadMain();
@@ -80,12 +65,7 @@ namespace NorthernApex.Threading
 
             ShutDownEvent.Set();
 
-            if ((worker == null) || (worker == Thread.CurrentThread))
-            {
-                return;
-            }
-
-            if (!worker.Join(STOP_TIMEOUT_MS))
+            if ((worker != null) && (worker != Thread.CurrentThread) && !worker.Join(STOP_TIMEOUT_MS))
             {
                 _Log.Log(LogLevel.Warning, "{0}: worker thread did not stop within {1} ms.", Name, STOP_TIMEOUT_MS);
             }
@@ -100,7 +80,7 @@ namespace NorthernApex.Threading
             catch (Exception ex)
             {
                 // An exception escaping a background thread would end the process; log it instead.
-                _Log.Log(LogLevel.Error, "{0}: worker thread ended by exception: {1}", Name, NorthernApex.Utility.Ex.Stringize(ex));
+                _Log.Log(LogLevel.Error, "{0}: worker thread ended by exception: {1}", Name, ex);
             }
         }
     }

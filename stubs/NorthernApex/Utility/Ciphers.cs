@@ -1,16 +1,10 @@
 // Stand-in for NorthernApex.Utility.Ciphers.Mifare.AES, built on
-// System.Security.Cryptography.Aes. Design (the stand-in's own, not the original's format):
-//   Encrypt(plain, signature, key):
-//     AES key  = SHA-256(key || signature)        (32 bytes, AES-256; the tag's signature binds
-//                                                   the data to that tag)
-//     IV       = 16 fresh random bytes
-//     output   = IV || AES-256-CBC-PKCS7(UTF-8 bytes of plain)
-//   The AES key of the last Encrypt is remembered in this process.
-//   Decrypt(data, true)  decrypts with that remembered key and returns the plain bytes
-//                        (for plain ASCII text, the text's bytes: 48 hex characters -> 48 bytes).
-//   Decrypt(data, false) has no key to use and throws; Decrypt(data, signature, key) decrypts
-//                        with explicit key material.
-// No MAC: a wrong key usually shows as a CryptographicException (bad padding), not always.
+// System.Security.Cryptography.Aes (the stand-in's own format, not the original's):
+//   Encrypt(plain, signature, key): AES-256 key = SHA-256(key || signature), so the tag's
+//     signature binds the data to that tag; output = 16 random IV bytes || AES-CBC-PKCS7(UTF-8
+//     bytes of plain). The key of the last Encrypt is remembered in this process.
+//   Decrypt(data, true) decrypts with that remembered key and returns the plain bytes;
+//   Decrypt(data, false) has no key to use and throws.
 namespace NorthernApex.Utility
 {
     using System;
@@ -30,14 +24,17 @@ namespace NorthernApex.Utility
 
                 public static byte[] Encrypt(string Plain, byte[] Signature, byte[] Key)
                 {
-                    if (Plain == null)
+                    byte[] material = new byte[Key.Length + Signature.Length];
+                    Buffer.BlockCopy(Key, 0, material, 0, Key.Length);
+                    Buffer.BlockCopy(Signature, 0, material, Key.Length, Signature.Length);
+
+                    byte[] aesKey;
+                    using (SHA256 sha = SHA256.Create())
                     {
-                        throw new ArgumentNullException("Plain");
+                        aesKey = sha.ComputeHash(material);
                     }
 
-                    byte[] aesKey = DeriveKey(Signature, Key);
                     byte[] iv = new byte[IV_SIZE];
-
                     using (RandomNumberGenerator rng = RandomNumberGenerator.Create())
                     {
                         rng.GetBytes(iv);
@@ -57,46 +54,19 @@ namespace NorthernApex.Utility
                     return result;
                 }
 
-                /// <summary>
-                /// UseLastKey true: decrypt with the key of the last Encrypt in this process.
-                /// </summary>
+                /// <summary>UseLastKey true: decrypt with the key of the last Encrypt in this process.</summary>
                 public static byte[] Decrypt(byte[] Data, bool UseLastKey)
                 {
-                    if (!UseLastKey)
-                    {
-                        throw new ArgumentException("No key given: pass true to use the key of the last Encrypt, or call Decrypt(data, signature, key).", "UseLastKey");
-                    }
-
                     byte[] aesKey;
 
                     lock (_Sync)
                     {
-                        aesKey = _LastKey;
+                        aesKey = UseLastKey ? _LastKey : null;
                     }
 
                     if (aesKey == null)
                     {
-                        throw new InvalidOperationException("Decrypt(data, true) needs an earlier Encrypt in this process.");
-                    }
-
-                    return DecryptWith(Data, aesKey);
-                }
-
-                public static byte[] Decrypt(byte[] Data, byte[] Signature, byte[] Key)
-                {
-                    return DecryptWith(Data, DeriveKey(Signature, Key));
-                }
-
-                private static byte[] DecryptWith(byte[] Data, byte[] aesKey)
-                {
-                    if (Data == null)
-                    {
-                        throw new ArgumentNullException("Data");
-                    }
-
-                    if ((Data.Length < 2 * IV_SIZE) || (Data.Length % IV_SIZE != 0))
-                    {
-                        throw new ArgumentException("Not data made by Encrypt: wrong length " + Data.Length + ".", "Data");
+                        throw new InvalidOperationException("Decrypt needs UseLastKey true and an earlier Encrypt in this process.");
                     }
 
                     byte[] iv = new byte[IV_SIZE];
@@ -105,28 +75,6 @@ namespace NorthernApex.Utility
                     Buffer.BlockCopy(Data, IV_SIZE, cipher, 0, cipher.Length);
 
                     return Transform(cipher, aesKey, iv, false);
-                }
-
-                private static byte[] DeriveKey(byte[] Signature, byte[] Key)
-                {
-                    if (Key == null)
-                    {
-                        throw new ArgumentNullException("Key");
-                    }
-
-                    if (Signature == null)
-                    {
-                        throw new ArgumentNullException("Signature");
-                    }
-
-                    byte[] material = new byte[Key.Length + Signature.Length];
-                    Buffer.BlockCopy(Key, 0, material, 0, Key.Length);
-                    Buffer.BlockCopy(Signature, 0, material, Key.Length, Signature.Length);
-
-                    using (SHA256 sha = SHA256.Create())
-                    {
-                        return sha.ComputeHash(material);
-                    }
                 }
 
                 private static byte[] Transform(byte[] input, byte[] aesKey, byte[] iv, bool encrypt)

@@ -1,10 +1,7 @@
 // Stand-in for NorthernApex.RFID.FEIG's reader status bytes and command responses.
 namespace NorthernApex.RFID.FEIG
 {
-    using System;
-    using System.Globalization;
-
-    /// <summary>Reader status bytes (FEIG ISC style) and the ISO 15693 error codes the tags use.</summary>
+    /// <summary>Reader status bytes (FEIG ISC style).</summary>
     public static class OBIDStatus
     {
         public const byte OK             = 0x00;
@@ -12,17 +9,10 @@ namespace NorthernApex.RFID.FEIG
         public const byte NO_TRANSPONDER = 0x01;
         /// <summary>Garbled answer: several tags answered a non-addressed command.</summary>
         public const byte DATA_FALSE     = 0x02;
-        /// <summary>The tag answered with an ISO 15693 error; see OBIDResponse.IsoErrorCode.</summary>
+        /// <summary>The tag answered with an ISO 15693 error.</summary>
         public const byte ISO_ERROR      = 0x95;
         /// <summary>Stand-in only: no reader connected, nothing was sent.</summary>
         public const byte NOT_CONNECTED  = 0xFE;
-
-        // ISO 15693 error codes in an ISO_ERROR answer.
-        public const byte ISO_NOT_SUPPORTED    = 0x01;
-        public const byte ISO_UNKNOWN_ERROR    = 0x0F;   // also: wrong or missing password
-        public const byte ISO_BLOCK_NOT_AVAIL  = 0x10;
-        public const byte ISO_ALREADY_LOCKED   = 0x11;
-        public const byte ISO_LOCKED           = 0x12;
     }
 
     /// <summary>
@@ -31,37 +21,30 @@ namespace NorthernApex.RFID.FEIG
     /// </summary>
     public class OBIDResponse
     {
+        private readonly byte _Code;
+        private readonly byte _Status;
+
         internal OBIDResponse(ISOCommand Command, byte Status)
         {
-            this.Command = Command;
-            this.Status = Status;
+            _Code = Command.Code;
+            _Status = Status;
         }
-
-        internal OBIDResponse(ISOCommand Command, byte Status, byte IsoErrorCode)
-            : this(Command, Status)
-        {
-            this.IsoErrorCode = IsoErrorCode;
-        }
-
-        public ISOCommand Command { get; private set; }
-        public byte Status { get; private set; }
-        public byte IsoErrorCode { get; private set; }
 
         /// <summary>READ SIGNATURE: the 32 signature bytes.</summary>
-        public byte[] Data { get; internal set; }
+        internal byte[] Data { get; set; }
 
         /// <summary>GET RANDOM NUMBER: the tag's random number.</summary>
-        public ushort RandomNumber { get; internal set; }
+        internal ushort RandomNumber { get; set; }
 
-        public bool IsSuccess
+        internal bool IsSuccess
         {
-            get { return Status == OBIDStatus.OK; }
+            get { return _Status == OBIDStatus.OK; }
         }
 
         public bool IsReadSignatureResponse(out byte[] Signature, out byte Status)
         {
             bool ok = Is(ISOCommand.READ_SIGNATURE, out Status);
-            Signature = ok ? (byte[])Data.Clone() : null;
+            Signature = ok ? Data : null;
             return ok;
         }
 
@@ -102,22 +85,10 @@ namespace NorthernApex.RFID.FEIG
             return Is(ISOCommand.ENABLE_PRIVACY, out Status);
         }
 
-        public override string ToString()
-        {
-            string name = (Command != null) ? Command.Name : "(no command)";
-
-            if (Status == OBIDStatus.ISO_ERROR)
-            {
-                return string.Format(CultureInfo.InvariantCulture, "{0}: status 0x{1:X2}, ISO error 0x{2:X2}", name, Status, IsoErrorCode);
-            }
-
-            return string.Format(CultureInfo.InvariantCulture, "{0}: status 0x{1:X2}", name, Status);
-        }
-
         private bool Is(byte Code, out byte Status)
         {
-            Status = this.Status;
-            return (Command != null) && (Command.Code == Code) && (this.Status == OBIDStatus.OK);
+            Status = _Status;
+            return (_Code == Code) && IsSuccess;
         }
     }
 }

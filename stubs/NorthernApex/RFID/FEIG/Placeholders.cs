@@ -1,8 +1,6 @@
-// Namespaces the program imports but from which it uses nothing. A namespace exists in an
-// assembly only when it holds a type, so each gets one tiny internal placeholder.
+// Namespaces the program imports but uses nothing from; each needs one type to exist.
 namespace NorthernApex.RFID.FEIG.FEUSB.ISCMIFARE
 {
-    // Placeholder: only makes the namespace exist (frmMain imports it, uses nothing from it).
     internal static class NamespacePlaceholder
     {
     }
@@ -10,7 +8,6 @@ namespace NorthernApex.RFID.FEIG.FEUSB.ISCMIFARE
 
 namespace NorthernApex.RFID.FEIG.NXP.MIFARE
 {
-    // Placeholder: only makes the namespace exist (frmMain imports it, uses nothing from it).
     internal static class NamespacePlaceholder
     {
     }
@@ -18,7 +15,6 @@ namespace NorthernApex.RFID.FEIG.NXP.MIFARE
 
 namespace NorthernApex.RFID.FEIG.FEIGComponents
 {
-    // Placeholder: only makes the namespace exist (frmMain imports it, uses nothing from it).
     internal static class NamespacePlaceholder
     {
     }

@@ -1,28 +1,14 @@
 // The stand-in reader's simulated NXP ICODE SLIX2 tags (internal; used by OBIDComm).
-//
 // The field: the 16-hex-digit UIDs listed one per line in the file named by the environment
-// variable FEIG_FIELD (blank lines and lines starting with '#' are skipped, as are lines that are
-// not 16 hex digits); no tags when the variable is unset or the file is missing or unreadable.
-// The file is read again for every inventory and every command. Write it atomically (write a
-// temporary file, then move it over) if it changes while the reader runs.
-//
-// Each tag, keyed by UID, lives in memory for the life of the process with: 80 blocks of 4 bytes
-// (all zero at first), its five passwords (factory: Read, Write, Destroy = Password.EAS; EasAfi,
-// Privacy = Password.AFI), which are locked, the protection and lock of each 4-block page, its
-// privacy flag, and its signature = SHA-256 of the 8 UID bytes (most significant first).
-// Like a real tag, it also has power-on state that is lost when it leaves the field (noticed at
-// the next file read without it): the passwords presented, its last random number, its selection,
-// and a privacy mode lifted by SET PASSWORD (a tag that had privacy enabled is private again).
-//
-// Rules: a private tag answers only GET RANDOM NUMBER and SET PASSWORD (and no inventory).
-// SET PASSWORD checks value == password ^ (random + (random << 16)) with the tag's last random
-// number, marks that password presented (a wrong value clears it), and with the Privacy password
-// lifts privacy mode. WRITE PASSWORD (plain value) needs that password presented and not locked,
-// and afterwards the new one must be presented again. LOCK PASSWORD needs it presented. PROTECT
-// PAGE and LOCK PAGE PROTECTION CONDITION need the Read and Write passwords presented and the
-// page's protection not locked. ENABLE PRIVACY needs the encoded Privacy password and puts the
-// tag in privacy mode. Blocks of a write-protected page are written only after the Write password
-// was presented (read-protected: read only after the Read password).
+// variable FEIG_FIELD (other lines are skipped; no tags when it is unset or unreadable), read
+// again at every inventory and command; replace the file atomically if it changes meanwhile.
+// Each tag lives in memory for the life of the process: 80 blocks of 4 bytes, five passwords
+// (factory: Read, Write, Destroy = Password.EAS; EasAfi, Privacy = Password.AFI) and their locks,
+// the protection and lock of each 4-block page, its privacy flag, and its signature = SHA-256 of
+// the 8 UID bytes (most significant first). Leaving the field (noticed at the next file read)
+// loses the passwords presented, the last random number, the selection and a lifted privacy mode.
+// A private tag answers only GET RANDOM NUMBER and SET PASSWORD (and no inventory); SET PASSWORD
+// and ENABLE PRIVACY take password ^ (random + (random << 16)). Every failure is an ISO error.
 namespace NorthernApex.RFID.FEIG
 {
     using System;
@@ -39,9 +25,6 @@ namespace NorthernApex.RFID.FEIG
         public const int BLOCK_SIZE      = 4;
         public const int BLOCKS_PER_PAGE = 4;
         public const int PAGE_COUNT      = BLOCK_COUNT / BLOCKS_PER_PAGE;
-        public const byte DSFID          = 0x00;
-        public const byte AFI            = 0x00;
-        public const byte IC_REFERENCE   = 0x01;
         public const string VERSION      = "ICODE SLIX2";
 
         public readonly UInt64 Uid;
@@ -96,232 +79,128 @@ namespace NorthernApex.RFID.FEIG
             Selected = false;
         }
 
-        public static uint Mask(ushort RandomNumber)
+        /// <summary>True when Value is the password encoded with the tag's last random number.</summary>
+        private bool Matches(uint Value, PasswordIdentifier Id)
         {
-            return (uint)RandomNumber + ((uint)RandomNumber << 16);
+            return RandomNumber.HasValue
+                && (Value == (Passwords[Id] ^ ((uint)RandomNumber.Value + ((uint)RandomNumber.Value << 16))));
         }
 
         /// <summary>Runs one command on this tag (the caller has checked addressing and privacy).</summary>
         public OBIDResponse Execute(ISOCommand Cmd, Random Rng)
         {
+            OBIDResponse ok = new OBIDResponse(Cmd, OBIDStatus.OK);
+            OBIDResponse error = new OBIDResponse(Cmd, OBIDStatus.ISO_ERROR);
+
             switch (Cmd.Code)
             {
                 case ISOCommand.GET_RANDOM_NUMBER:
-                {
                     RandomNumber = (ushort)Rng.Next(0, 0x10000);
-                    OBIDResponse response = Ok(Cmd);
-                    response.RandomNumber = RandomNumber.Value;
-                    return response;
-                }
+                    ok.RandomNumber = RandomNumber.Value;
+                    return ok;
 
                 case ISOCommand.SET_PASSWORD:
-                {
-                    uint stored;
-                    if (!Passwords.TryGetValue(Cmd.PasswordId, out stored))
-                    {
-                        return Error(Cmd, OBIDStatus.ISO_NOT_SUPPORTED);
-                    }
-
                     if (IsPrivate && (Cmd.PasswordId != PasswordIdentifier.Privacy))
                     {
-                        return Error(Cmd, OBIDStatus.ISO_UNKNOWN_ERROR);
+                        return error;
                     }
 
-                    if (!RandomNumber.HasValue || (Cmd.PasswordValue != (stored ^ Mask(RandomNumber.Value))))
+                    if (!Matches(Cmd.PasswordValue, Cmd.PasswordId))
                     {
                         Presented.Remove(Cmd.PasswordId);
-                        return Error(Cmd, OBIDStatus.ISO_UNKNOWN_ERROR);
+                        return error;
                     }
 
                     Presented.Add(Cmd.PasswordId);
-
-                    if (Cmd.PasswordId == PasswordIdentifier.Privacy)
-                    {
-                        PrivacyLifted = true;
-                    }
-
-                    return Ok(Cmd);
-                }
+                    PrivacyLifted |= (Cmd.PasswordId == PasswordIdentifier.Privacy);
+                    return ok;
 
                 case ISOCommand.WRITE_PASSWORD:
-                    if (!Passwords.ContainsKey(Cmd.PasswordId))
-                    {
-                        return Error(Cmd, OBIDStatus.ISO_NOT_SUPPORTED);
-                    }
-
-                    if (Locked.Contains(Cmd.PasswordId))
-                    {
-                        return Error(Cmd, OBIDStatus.ISO_LOCKED);
-                    }
-
-                    if (!Presented.Contains(Cmd.PasswordId))
-                    {
-                        return Error(Cmd, OBIDStatus.ISO_UNKNOWN_ERROR);
-                    }
-
-                    Passwords[Cmd.PasswordId] = Cmd.PasswordValue;
-                    Presented.Remove(Cmd.PasswordId);
-                    return Ok(Cmd);
-
                 case ISOCommand.LOCK_PASSWORD:
-                    if (!Passwords.ContainsKey(Cmd.PasswordId))
+                    if (Locked.Contains(Cmd.PasswordId) || !Presented.Contains(Cmd.PasswordId))
                     {
-                        return Error(Cmd, OBIDStatus.ISO_NOT_SUPPORTED);
+                        return error;
                     }
 
-                    if (Locked.Contains(Cmd.PasswordId))
+                    if (Cmd.Code == ISOCommand.LOCK_PASSWORD)
                     {
-                        return Error(Cmd, OBIDStatus.ISO_ALREADY_LOCKED);
+                        Locked.Add(Cmd.PasswordId);
+                    }
+                    else
+                    {
+                        Passwords[Cmd.PasswordId] = Cmd.PasswordValue;
+                        Presented.Remove(Cmd.PasswordId);
                     }
 
-                    if (!Presented.Contains(Cmd.PasswordId))
-                    {
-                        return Error(Cmd, OBIDStatus.ISO_UNKNOWN_ERROR);
-                    }
-
-                    Locked.Add(Cmd.PasswordId);
-                    return Ok(Cmd);
+                    return ok;
 
                 case ISOCommand.PROTECT_PAGE:
-                    if (Cmd.Page >= PAGE_COUNT)
-                    {
-                        return Error(Cmd, OBIDStatus.ISO_BLOCK_NOT_AVAIL);
-                    }
-
-                    if (PageProtectionLocked[Cmd.Page])
-                    {
-                        return Error(Cmd, OBIDStatus.ISO_LOCKED);
-                    }
-
-                    if (!Presented.Contains(PasswordIdentifier.Read) || !Presented.Contains(PasswordIdentifier.Write))
-                    {
-                        return Error(Cmd, OBIDStatus.ISO_UNKNOWN_ERROR);
-                    }
-
-                    PageProtection[Cmd.Page] = Cmd.Protection;
-                    return Ok(Cmd);
-
                 case ISOCommand.LOCK_PAGE_PROTECTION:
-                    if (Cmd.Page >= PAGE_COUNT)
+                    if ((Cmd.Page >= PAGE_COUNT) || PageProtectionLocked[Cmd.Page]
+                        || !Presented.Contains(PasswordIdentifier.Read) || !Presented.Contains(PasswordIdentifier.Write))
                     {
-                        return Error(Cmd, OBIDStatus.ISO_BLOCK_NOT_AVAIL);
+                        return error;
                     }
 
-                    if (PageProtectionLocked[Cmd.Page])
+                    if (Cmd.Code == ISOCommand.PROTECT_PAGE)
                     {
-                        return Error(Cmd, OBIDStatus.ISO_ALREADY_LOCKED);
+                        PageProtection[Cmd.Page] = Cmd.Protection;
+                    }
+                    else
+                    {
+                        PageProtectionLocked[Cmd.Page] = true;
                     }
 
-                    if (!Presented.Contains(PasswordIdentifier.Read) || !Presented.Contains(PasswordIdentifier.Write))
-                    {
-                        return Error(Cmd, OBIDStatus.ISO_UNKNOWN_ERROR);
-                    }
-
-                    PageProtectionLocked[Cmd.Page] = true;
-                    return Ok(Cmd);
+                    return ok;
 
                 case ISOCommand.ENABLE_PRIVACY:
-                    if (!RandomNumber.HasValue
-                        || (Cmd.PasswordValue != (Passwords[PasswordIdentifier.Privacy] ^ Mask(RandomNumber.Value))))
+                    if (!Matches(Cmd.PasswordValue, PasswordIdentifier.Privacy))
                     {
-                        return Error(Cmd, OBIDStatus.ISO_UNKNOWN_ERROR);
+                        return error;
                     }
 
                     PrivacyEnabled = true;
                     PrivacyLifted = false;
                     Presented.Clear();
-                    return Ok(Cmd);
+                    return ok;
 
                 case ISOCommand.READ_SIGNATURE:
-                {
-                    OBIDResponse response = Ok(Cmd);
-                    response.Data = (byte[])Signature.Clone();
-                    return response;
-                }
-
-                case ISOCommand.SELECT:
-                case ISOCommand.GET_SYSTEM_INFO:
-                    return Ok(Cmd);
-
-                case ISOCommand.READ_MULTIPLE_BLOCKS:
-                {
-                    if (!BlockRangeValid(Cmd))
-                    {
-                        return Error(Cmd, OBIDStatus.ISO_BLOCK_NOT_AVAIL);
-                    }
-
-                    for (int block = Cmd.FirstBlock; block < Cmd.FirstBlock + Cmd.BlockCount; block++)
-                    {
-                        if (((PageProtection[block / BLOCKS_PER_PAGE] & ExtendedProtectionStatus.ReadProtected) != 0)
-                            && !Presented.Contains(PasswordIdentifier.Read))
-                        {
-                            return Error(Cmd, OBIDStatus.ISO_UNKNOWN_ERROR);
-                        }
-                    }
-
-                    OBIDResponse response = Ok(Cmd);
-                    response.Data = new byte[Cmd.BlockCount * BLOCK_SIZE];
-                    Buffer.BlockCopy(Memory, Cmd.FirstBlock * BLOCK_SIZE, response.Data, 0, response.Data.Length);
-                    return response;
-                }
+                    ok.Data = (byte[])Signature.Clone();
+                    return ok;
 
                 case ISOCommand.WRITE_MULTIPLE_BLOCKS:
-                {
-                    if (!BlockRangeValid(Cmd) || (Cmd.BlockData == null) || (Cmd.BlockData.Length < Cmd.BlockCount))
+                    if ((Cmd.FirstBlock + Cmd.BlockCount > BLOCK_COUNT) || (Cmd.BlockData.Length < Cmd.BlockCount))
                     {
-                        return Error(Cmd, OBIDStatus.ISO_BLOCK_NOT_AVAIL);
+                        return error;
                     }
 
                     for (int block = Cmd.FirstBlock; block < Cmd.FirstBlock + Cmd.BlockCount; block++)
                     {
-                        if (((PageProtection[block / BLOCKS_PER_PAGE] & ExtendedProtectionStatus.WriteProtected) != 0)
+                        if ((PageProtection[block / BLOCKS_PER_PAGE] == ExtendedProtectionStatus.WriteProtected)
                             && !Presented.Contains(PasswordIdentifier.Write))
                         {
-                            return Error(Cmd, OBIDStatus.ISO_LOCKED);
+                            return error;
                         }
                     }
 
                     // Block n receives BlockData[n - FirstBlock], lowest byte first.
-                    for (int ix = 0; ix < Cmd.BlockCount; ix++)
+                    for (int ix = 0; ix < Cmd.BlockCount * BLOCK_SIZE; ix++)
                     {
-                        uint value = Cmd.BlockData[ix];
-                        int at = (Cmd.FirstBlock + ix) * BLOCK_SIZE;
-
-                        for (int b = 0; b < BLOCK_SIZE; b++)
-                        {
-                            Memory[at + b] = (byte)(value >> (8 * b));
-                        }
+                        Memory[(Cmd.FirstBlock * BLOCK_SIZE) + ix] = (byte)(Cmd.BlockData[ix / BLOCK_SIZE] >> (8 * (ix % BLOCK_SIZE)));
                     }
 
-                    return Ok(Cmd);
-                }
+                    return ok;
 
                 default:
-                    return Error(Cmd, OBIDStatus.ISO_NOT_SUPPORTED);
+                    // SELECT, GET SYSTEM INFORMATION
+                    return ok;
             }
-        }
-
-        private static bool BlockRangeValid(ISOCommand Cmd)
-        {
-            return (Cmd.FirstBlock >= 0) && (Cmd.BlockCount > 0) && (Cmd.FirstBlock + Cmd.BlockCount <= BLOCK_COUNT);
-        }
-
-        private static OBIDResponse Ok(ISOCommand Cmd)
-        {
-            return new OBIDResponse(Cmd, OBIDStatus.OK);
-        }
-
-        private static OBIDResponse Error(ISOCommand Cmd, byte IsoError)
-        {
-            return new OBIDResponse(Cmd, OBIDStatus.ISO_ERROR, IsoError);
         }
     }
 
     /// <summary>All simulated tags and the field file. Use only while holding SyncRoot.</summary>
     internal static class TagField
     {
-        public const string FIELD_VARIABLE = "FEIG_FIELD";
-
         public static readonly object SyncRoot = new object();
         public static readonly Random Rng = new Random();
 
@@ -338,9 +217,12 @@ namespace NorthernApex.RFID.FEIG
 
             foreach (string line in ReadLines())
             {
+                string text = line.Trim();
                 UInt64 uid;
 
-                if (TryParseUid(line, out uid) && seen.Add(uid))
+                if ((text.Length == 16)
+                    && UInt64.TryParse(text, NumberStyles.AllowHexSpecifier, CultureInfo.InvariantCulture, out uid)
+                    && seen.Add(uid))
                 {
                     SimulatedTag tag;
 
@@ -365,42 +247,17 @@ namespace NorthernApex.RFID.FEIG
             return field;
         }
 
-        public static bool TryParseUid(string Text, out UInt64 Uid)
-        {
-            Uid = 0;
-
-            if (Text == null)
-            {
-                return false;
-            }
-
-            string text = Text.Trim();
-
-            return (text.Length == 16)
-                && UInt64.TryParse(text, NumberStyles.AllowHexSpecifier, CultureInfo.InvariantCulture, out Uid);
-        }
-
         private static string[] ReadLines()
         {
-            string path = Environment.GetEnvironmentVariable(FIELD_VARIABLE);
-
-            if (string.IsNullOrWhiteSpace(path))
-            {
-                return new string[0];
-            }
+            string path = Environment.GetEnvironmentVariable("FEIG_FIELD");
 
             try
             {
-                return File.ReadAllLines(path);
+                return string.IsNullOrWhiteSpace(path) ? new string[0] : File.ReadAllLines(path);
             }
-            catch (Exception ex)
+            catch (Exception ex) when ((ex is IOException) || (ex is UnauthorizedAccessException) || (ex is ArgumentException) || (ex is NotSupportedException))
             {
-                if ((ex is IOException) || (ex is UnauthorizedAccessException) || (ex is ArgumentException) || (ex is NotSupportedException))
-                {
-                    return new string[0];
-                }
-
-                throw;
+                return new string[0];
             }
         }
     }

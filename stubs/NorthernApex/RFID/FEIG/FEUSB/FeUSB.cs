@@ -9,19 +9,12 @@ namespace NorthernApex.RFID.FEIG.FEUSB
 
     public static class FeUSB
     {
-        public const string READER_ID_VARIABLE = "FEIG_READER_ID";
-
         public class DeviceInfo
         {
             public int DeviceID { get; set; }
             public string DeviceName { get; set; }
             public string SerialNumber { get; set; }
             public string DeviceType { get; set; }
-
-            public override string ToString()
-            {
-                return string.Format(CultureInfo.InvariantCulture, "{0} [{1}] {2}", DeviceName, DeviceID, DeviceType);
-            }
         }
 
         /// <summary>Always true (the scan itself cannot fail here); Devices is never null.</summary>
@@ -53,16 +46,8 @@ namespace NorthernApex.RFID.FEIG.FEUSB
 
         private static int ConfiguredReaderId()
         {
-            string text = Environment.GetEnvironmentVariable(READER_ID_VARIABLE);
             int id;
-
-            if (string.IsNullOrWhiteSpace(text)
-                || !int.TryParse(text.Trim(), NumberStyles.Integer, CultureInfo.InvariantCulture, out id))
-            {
-                return 0;
-            }
-
-            return id;
+            return int.TryParse(Environment.GetEnvironmentVariable("FEIG_READER_ID"), NumberStyles.Integer, CultureInfo.InvariantCulture, out id) ? id : 0;
         }
     }
 
@@ -75,10 +60,5 @@ namespace NorthernApex.RFID.FEIG.FEUSB
         }
 
         public int DeviceId { get; private set; }
-
-        public override string ToString()
-        {
-            return "FeUSB device " + DeviceId.ToString(CultureInfo.InvariantCulture);
-        }
     }
 }

@@ -1,8 +1,6 @@
 // Stand-in for NorthernApex.RFID.FEIG.NXP.SLI: the NXP ICODE SLI/SLIX/SLIX2 custom-command types.
 namespace NorthernApex.RFID.FEIG.NXP.SLI
 {
-    using System;
-
     /// <summary>
     /// Password values. EAS and AFI are the factory passwords of the stand-in's simulated tags:
     /// a fresh tag's Read, Write and Destroy passwords are EAS, its EasAfi and Privacy passwords
@@ -28,24 +26,16 @@ namespace NorthernApex.RFID.FEIG.NXP.SLI
     /// <summary>
     /// Protection of one page in PROTECT PAGE. In the stand-in a page is 4 blocks (page n =
     /// blocks 4n..4n+3); a write-protected page is written only after the Write password has been
-    /// presented, a read-protected one read only after the Read password.
+    /// presented.
     /// </summary>
-    [Flags]
     public enum ExtendedProtectionStatus : byte
     {
-        None               = 0x00,
-        ReadProtected      = 0x01,
-        WriteProtected     = 0x02,
-        ReadWriteProtected = 0x03,
+        WriteProtected = 0x02,
     }
 
-    /// <summary>
-    /// Addressing of an SLI command built without a UID. NonAddressed: to the one tag in the
-    /// field (fails with none or several). Selected: to the tag selected by OBIDComm.ReadSingleTag.
-    /// </summary>
+    /// <summary>Addressing of an SLI command built without a UID: to the one tag in the field.</summary>
     public enum Mode
     {
         NonAddressed,
-        Selected,
     }
 }
