@@ -81,6 +81,7 @@ namespace RenroVo.CyneVio.Authenticator
 						if (data.TagList.Count == 1)
 						{
 							reader.StopReadTag();
+							ChangeState(RunState.WriteTag);
 							CurrentStep.State = DevExpress.XtraEditors.StepProgressBarItemState.Active;
 							CurrentStep.ContentBlock2.Caption = data.TagList[0].Version;
 							ProcessTransponder(data.TagList[0]);
