@@ -14,7 +14,7 @@ using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraEditors
 {
-    /// <summary>How a LabelControl sizes itself: Default fits its width to the text, None keeps its size.</summary>
+    /// <summary>How a LabelControl sizes itself once set: Default fits its width to the text, None keeps its size.</summary>
     public enum LabelAutoSizeMode
     {
         Default = 0,
