@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using static NorthernApex.RFID.FEIG.OBIDComm;
 using NorthernApex.RFID.FEIG.FEIGComponents;
@@ -92,15 +93,13 @@ namespace RenroVo.CyneVio.Authenticator
 			{
 				reader.StartWriteTag(Timeout.Infinite, Convert.ToUInt64(transponderData.UID, 16));
 				stepItemTwo.State = StepProgressBarItemState.Active;
-				// Sleep blocks the UI thread, so each step change may not repaint until the method
-				// returns.
-				Thread.Sleep(500);
+				await Task.Delay(500);
 				stepItemThree.State = StepProgressBarItemState.Active;
-				Thread.Sleep(500);
+				await Task.Delay(500);
 				stepItemFour.State = StepProgressBarItemState.Active;
-				Thread.Sleep(500);
+				await Task.Delay(500);
 				stepItemFive.State = StepProgressBarItemState.Active;
-				Thread.Sleep(500);
+				await Task.Delay(500);
 			}
 			else
 			{
