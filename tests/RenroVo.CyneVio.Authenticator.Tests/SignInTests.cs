@@ -80,6 +80,8 @@ namespace RenroVo.CyneVio.Authenticator.Tests
                 window.Get<Button>("ConnectButton").PerformClick();
 
                 Assert.True(Ui.Pump(() => Ui.Log().Substring(logged).Contains("user_null")));
+                // The failed interactive sign-in is caught and logged by the button's handler.
+                Assert.True(Ui.Pump(() => Ui.Log().Substring(logged).Contains("[Error] While")));
                 Ui.Pump(() => false, 1000);
                 Assert.Null(window.Get<dbUser>("CurrentDbUser"));
                 Assert.True(window.Get<Button>("ConnectButton").Enabled);

@@ -74,37 +74,40 @@ namespace RenroVo.CyneVio.Authenticator
 
             try
             {
-                // With no cached account, FirstOrDefault passes null, and the silent call then
-                // requires interactive sign-in.
-                authResult = await Program.IdentityClient.AcquireTokenSilent(PendingItemKeys, accounts.FirstOrDefault()).ExecuteAsync();
-            }
-            catch (MsalUiRequiredException msalEx)
-            {
                 try
                 {
-                    authResult = await Program.IdentityClient.AcquireTokenInteractive(PendingItemKeys).ExecuteAsync();
+                    // With no cached account, FirstOrDefault passes null, and the silent call then
+                    // requires interactive sign-in.
+                    authResult = await Program.IdentityClient.AcquireTokenSilent(PendingItemKeys, accounts.FirstOrDefault()).ExecuteAsync();
                 }
-                catch (MsalException interactiveEx)
+                catch (MsalUiRequiredException msalEx)
                 {
-                    // The reset-password check reads the silent-call exception, not the
-                    // interactive one; when it matches, a second interactive sign-in runs against
-                    // the reset authority, owned by this window.
-                    if (msalEx.Message.Contains("ResetPassword"))
+                    try
                     {
-                        authResult = await Program.IdentityClient.AcquireTokenInteractive(PendingItemKeys)
-                                                                 .WithParentActivityOrWindow(Handle)
-                                                                 .WithPrompt(Prompt.SelectAccount)
-                                                                 .WithAuthority(AuthorityResetPassword)
-                                                                 .ExecuteAsync();
+                        authResult = await Program.IdentityClient.AcquireTokenInteractive(PendingItemKeys).ExecuteAsync();
                     }
-                    else
-                        logReader.LogMessage(LogLevel.ERROR, $"While attempting to sign in{Environment.NewLine}{MethodInfo.GetCurrentMethod()}::{interactiveEx}");
+                    catch (MsalException interactiveEx)
+                    {
+                        // When the interactive sign-in failed because the user chose to reset the
+                        // password, a second interactive sign-in runs against the reset authority,
+                        // owned by this window.
+                        if (interactiveEx.Message.Contains("ResetPassword"))
+                        {
+                            authResult = await Program.IdentityClient.AcquireTokenInteractive(PendingItemKeys)
+                                                                     .WithParentActivityOrWindow(Handle)
+                                                                     .WithPrompt(Prompt.SelectAccount)
+                                                                     .WithAuthority(AuthorityResetPassword)
+                                                                     .ExecuteAsync();
+                        }
+                        else
+                            logReader.LogMessage(LogLevel.ERROR, $"While attempting to sign in{Environment.NewLine}{MethodInfo.GetCurrentMethod()}::{interactiveEx}");
+                    }
                 }
             }
             catch(Exception err)
             {
-                // This handler catches failures from the silent call and from the reset-authority
-                // retry, but not interactive failures already logged above, so only these paths
+                // This handler catches failures from the silent call, from the reset-authority
+                // retry and interactive failures that are not an MsalException; only these paths
                 // return early.
                 logReader.LogMessage(LogLevel.ERROR, $"While Attempting to reset the password{Environment.NewLine}{MethodInfo.GetCurrentMethod()}::{err}");
                 return;
