@@ -4,6 +4,7 @@ using System.Threading;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTab;
+using NorthernApex.Utility;
 using RenroVo.CyneVio.Authenticator.Properties;
 using Xunit;
 
@@ -62,6 +63,9 @@ namespace RenroVo.CyneVio.Authenticator.Tests
                 window.Get<Button>("saveButton").PerformClick();
 
                 Assert.Same(window.Get<XtraTabPage>("ProcessTabPage"), window.Get<XtraTabControl>("MainTabControl").SelectedTabPage);
+                // The steps show one by one while the window goes on answering.
+                Assert.True(Ui.Pump(() => window.Get<StepProgressBarItem>("stepItemThree").State == StepProgressBarItemState.Active
+                                          && window.Get<StepProgressBarItem>("stepItemFive").State != StepProgressBarItemState.Active, 30000));
                 Assert.True(Ui.Pump(() => window.Get<StepProgressBarItem>("stepItemSeven").State == StepProgressBarItemState.Active, 30000));
                 Assert.Equal("ICODE SLIX2", window.Get<StepProgressBarItem>("CurrentStep").ContentBlock2.Caption);
                 string master = _server.Get("dbRFIDTagMaster?TagUID=E0040150000000C1");
@@ -169,7 +173,9 @@ namespace RenroVo.CyneVio.Authenticator.Tests
             Assert.Equal("000000010000000200000003ABCDEF01E004015012345678", request.GetEncryptString());
             Assert.Equal("0AFF", request.GetSignature());
 
-            request.BlockData = new byte[] { 1 };
+            // The tag's blocks take the encrypted bytes as they are.
+            request.BlockData = new byte[] { 1, 2, 3, 4, 5 };
+            Assert.Equal(Globals.byte2uint4(request.BlockData, 0), request.GetBlockDataAsUINT());
             Assert.False(request.IsSuccess);
             request.Verified = true;
             Assert.True(request.IsSuccess);

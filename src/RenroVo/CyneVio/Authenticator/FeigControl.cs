@@ -423,7 +423,7 @@ namespace RenroVo.CyneVio.Authenticator
                 {
                     if (BlockData.Length > 0)
                     {
-                        Result = Globals.byte2uint4(Ciphers.Mifare.AES.Decrypt(BlockData, true), 0);
+                        Result = Globals.byte2uint4(BlockData, 0);
                     }
                 }
 
@@ -683,10 +683,12 @@ namespace RenroVo.CyneVio.Authenticator
                                 }
                                 break;
 
-                            // The write is attempted once; the flag is reset right after so the
-                            // same request is not written again, and the outcome is handed back
-                            // through the queue to be processed on the next pass.
+                            // The write is attempted once; the flag is reset first so the same
+                            // request is not written again, even when the write throws, and the
+                            // outcome is handed back through the queue to be processed on the next
+                            // pass.
                             case 3:
+                                bool StopResult = _WriteTagEvent.Reset();
                                 if (PollReaderWriteTag(ref _WriteTagReq))
                                 {
                                     _EventQueue.Enqueue(new CtrlEvent(CtrlEventId.TagWritten, _WriteTagReq));
@@ -695,8 +697,6 @@ namespace RenroVo.CyneVio.Authenticator
                                 {
                                     _EventQueue.Enqueue(new CtrlEvent(CtrlEventId.TagWriteFailed, _WriteTagReq));
                                 }
-
-                                bool StopResult = _WriteTagEvent.Reset();
                                 break;
 
                             // On a quiet interval only the connection is checked; disconnecting
@@ -750,12 +750,10 @@ namespace RenroVo.CyneVio.Authenticator
                     SetState(CtrlState.ReadTagPrivacy);
                     break;
 
-                // The state is set to ReadingTag even on stop, so a later poll flag only sets the
-                // state again; IsIdle stays false.
                 case CtrlEventId.ReadTagStop:
                     ResetResult = _PollReaderEvent.Reset();
-                    SetState(CtrlState.ReadingTag);
-                    IsIdle      = false;
+                    SetState(CtrlState.Idle);
+                    IsIdle      = true;
                     bool SetResult = _ReadTagStopped.Set();
                     break;
 
@@ -774,8 +772,8 @@ namespace RenroVo.CyneVio.Authenticator
                 case CtrlEventId.WriteTagStop:
                     TimeoutChange = _ProcessTimeOutTimer.Change(Timeout.Infinite, Timeout.Infinite);
                     SetResult     = _WriteTagEvent.Reset();
-                    IsIdle        = false;
-                    SetState(CtrlState.WritingTag);
+                    IsIdle        = true;
+                    SetState(CtrlState.Idle);
                     SetResult     = _WriteTagStopped.Set();
                     break;
 
@@ -805,8 +803,7 @@ namespace RenroVo.CyneVio.Authenticator
 
                     break;
 
-                // The only place IsIdle returns to true after a job; both poll flags are cleared
-                // so the loop stops working on the reader.
+                // Both poll flags are cleared so the loop stops working on the reader.
                 case CtrlEventId.ProcessTimeout:
                     IsIdle = true;
                     ResetResult = _PollReaderEvent.Reset();
@@ -1051,9 +1048,8 @@ namespace RenroVo.CyneVio.Authenticator
 
                         _Log.Log(LogLevel.Information, "Encrypted data: " + Request.GetEncryptedString());
 
-                        // Writes 8 blocks starting at block 0; GetBlockDataAsUINT decrypts
-                        // BlockData before writing, so the blocks receive the values returned by
-                        // Decrypt rather than the encrypted bytes.
+                        // Writes 8 blocks starting at block 0 with the encrypted bytes of
+                        // BlockData.
                         if (_ObidComm.WriteMultipleBlocks(Request.TagUID, (byte)0, 8, Request.GetBlockDataAsUINT()))
                         {
                             if (_ObidComm.SendCommand(ISOStandard.SliCommands.GetRandomNumberCommand(Request.TagUID), out obidResponse))
