@@ -2,9 +2,7 @@
 // System.Security.Cryptography.Aes (the stand-in's own format, not the original's):
 //   Encrypt(plain, signature, key): AES-256 key = SHA-256(key || signature), so the tag's
 //     signature binds the data to that tag; output = 16 random IV bytes || AES-CBC-PKCS7(UTF-8
-//     bytes of plain). The key of the last Encrypt is remembered in this process.
-//   Decrypt(data, true) decrypts with that remembered key and returns the plain bytes;
-//   Decrypt(data, false) has no key to use and throws.
+//     bytes of plain).
 namespace NorthernApex.Utility
 {
     using System;
@@ -18,9 +16,6 @@ namespace NorthernApex.Utility
             public static class AES
             {
                 private const int IV_SIZE = 16;
-
-                private static readonly object _Sync = new object();
-                private static byte[] _LastKey;
 
                 public static byte[] Encrypt(string Plain, byte[] Signature, byte[] Key)
                 {
@@ -40,44 +35,16 @@ namespace NorthernApex.Utility
                         rng.GetBytes(iv);
                     }
 
-                    byte[] cipher = Transform(Encoding.UTF8.GetBytes(Plain), aesKey, iv, true);
+                    byte[] cipher = Transform(Encoding.UTF8.GetBytes(Plain), aesKey, iv);
 
                     byte[] result = new byte[IV_SIZE + cipher.Length];
                     Buffer.BlockCopy(iv, 0, result, 0, IV_SIZE);
                     Buffer.BlockCopy(cipher, 0, result, IV_SIZE, cipher.Length);
 
-                    lock (_Sync)
-                    {
-                        _LastKey = aesKey;
-                    }
-
                     return result;
                 }
 
-                /// <summary>UseLastKey true: decrypt with the key of the last Encrypt in this process.</summary>
-                public static byte[] Decrypt(byte[] Data, bool UseLastKey)
-                {
-                    byte[] aesKey;
-
-                    lock (_Sync)
-                    {
-                        aesKey = UseLastKey ? _LastKey : null;
-                    }
-
-                    if (aesKey == null)
-                    {
-                        throw new InvalidOperationException("Decrypt needs UseLastKey true and an earlier Encrypt in this process.");
-                    }
-
-                    byte[] iv = new byte[IV_SIZE];
-                    byte[] cipher = new byte[Data.Length - IV_SIZE];
-                    Buffer.BlockCopy(Data, 0, iv, 0, IV_SIZE);
-                    Buffer.BlockCopy(Data, IV_SIZE, cipher, 0, cipher.Length);
-
-                    return Transform(cipher, aesKey, iv, false);
-                }
-
-                private static byte[] Transform(byte[] input, byte[] aesKey, byte[] iv, bool encrypt)
+                private static byte[] Transform(byte[] input, byte[] aesKey, byte[] iv)
                 {
                     using (Aes aes = Aes.Create())
                     {
@@ -86,7 +53,7 @@ namespace NorthernApex.Utility
                         aes.Key = aesKey;
                         aes.IV = iv;
 
-                        using (ICryptoTransform transform = encrypt ? aes.CreateEncryptor() : aes.CreateDecryptor())
+                        using (ICryptoTransform transform = aes.CreateEncryptor())
                         {
                             return transform.TransformFinalBlock(input, 0, input.Length);
                         }
