@@ -131,7 +131,7 @@ namespace RenroVo.CyneVio.Authenticator
 			}
 		}
 
-		protected internal void ChangeState(RunState NewState)
+		protected void ChangeState(RunState NewState)
 		{
 			try
 			{
