@@ -688,7 +688,7 @@ namespace RenroVo.CyneVio.Authenticator
                             // outcome is handed back through the queue to be processed on the next
                             // pass.
                             case 3:
-                                bool StopResult = _WriteTagEvent.Reset();
+                                _WriteTagEvent.Reset();
                                 if (PollReaderWriteTag(ref _WriteTagReq))
                                 {
                                     _EventQueue.Enqueue(new CtrlEvent(CtrlEventId.TagWritten, _WriteTagReq));
@@ -738,43 +738,43 @@ namespace RenroVo.CyneVio.Authenticator
             switch (EventId)
             {
                 case CtrlEventId.ReadTagStart:
-                    bool ProcessStartResult = StartProcessTimer();
-                    bool ResetResult        = _PollReaderEvent.Set();
+                    StartProcessTimer();
+                    _PollReaderEvent.Set();
                     IsIdle                  = false;
                     SetState(CtrlState.ReadingTag);
                     break;
 
                 case CtrlEventId.ReadTagPrivacy:
-                    ResetResult = _PollReaderEvent.Set();
+                    _PollReaderEvent.Set();
                     IsIdle      = false;
                     SetState(CtrlState.ReadTagPrivacy);
                     break;
 
                 case CtrlEventId.ReadTagStop:
-                    ResetResult = _PollReaderEvent.Reset();
+                    _PollReaderEvent.Reset();
                     SetState(CtrlState.Idle);
                     IsIdle      = true;
-                    bool SetResult = _ReadTagStopped.Set();
+                    _ReadTagStopped.Set();
                     break;
 
                 case CtrlEventId.WriteTagStart:
                     _WriteTagReq = new WriteTagRequest((UInt64)Event.Data);
                     IsIdle       = false;
                     SetState(CtrlState.WritingTag);
-                    ProcessStartResult = StartProcessTimer();
-                    SetResult = _WriteTagEvent.Set();
+                    StartProcessTimer();
+                    _WriteTagEvent.Set();
                     // This arms the timeout timer once, with no period; if WriteTagStop is not
                     // processed in time, OnProcessTimeOut queues ProcessTimeout. The value of
                     // Timeout.Infinite leaves it disarmed.
-                    bool TimeoutChange = _ProcessTimeOutTimer.Change(_ProcessTimeOut_ms, Timeout.Infinite);
+                    _ProcessTimeOutTimer.Change(_ProcessTimeOut_ms, Timeout.Infinite);
                     break;
 
                 case CtrlEventId.WriteTagStop:
-                    TimeoutChange = _ProcessTimeOutTimer.Change(Timeout.Infinite, Timeout.Infinite);
-                    SetResult     = _WriteTagEvent.Reset();
+                    _ProcessTimeOutTimer.Change(Timeout.Infinite, Timeout.Infinite);
+                    _WriteTagEvent.Reset();
                     IsIdle        = true;
                     SetState(CtrlState.Idle);
-                    SetResult     = _WriteTagStopped.Set();
+                    _WriteTagStopped.Set();
                     break;
 
                 // TagWritten and TagWriteFailed queue a stop first, which disarms the timer and
@@ -806,8 +806,8 @@ namespace RenroVo.CyneVio.Authenticator
                 // Both poll flags are cleared so the loop stops working on the reader.
                 case CtrlEventId.ProcessTimeout:
                     IsIdle = true;
-                    ResetResult = _PollReaderEvent.Reset();
-                    ResetResult = _WriteTagEvent.Reset();
+                    _PollReaderEvent.Reset();
+                    _WriteTagEvent.Reset();
                     SetState(CtrlState.Faulted);
                     EventHandler handler = RFIDProcessTimeout;
                     if (handler == null)
@@ -866,7 +866,7 @@ namespace RenroVo.CyneVio.Authenticator
                 return;
             }
 
-            int rc = Disconnect();
+            Disconnect();
         }
 
         /// <summary>
@@ -994,7 +994,7 @@ namespace RenroVo.CyneVio.Authenticator
             try
             {
                 _ObidComm.ClearHostBuffer();
-                bool Result = _ObidComm.PollTagInventory(out TagList);
+                _ObidComm.PollTagInventory(out TagList);
             }
             catch (Exception ex)
             {
@@ -1062,10 +1062,10 @@ namespace RenroVo.CyneVio.Authenticator
                                     // first default password, while the EAS/AFI and privacy ones
                                     // use the second; their results are not checked, so a failed
                                     // password change does not stop the page protection below.
-                                    bool ReadPasswordResult   = ChangePassword(Request.TagUID, Request.GetDefaultPassword1(), Request.Passwords[0], Request.GetPassword(0), PasswordIdentifier.Read, ref obidResponse, ref Status);
-                                    bool WritePasswordResult  = ChangePassword(Request.TagUID, Request.GetDefaultPassword1(), Request.Passwords[1], Request.GetPassword(1), PasswordIdentifier.Write, ref obidResponse, ref Status);
+                                    ChangePassword(Request.TagUID, Request.GetDefaultPassword1(), Request.Passwords[0], Request.GetPassword(0), PasswordIdentifier.Read, ref obidResponse, ref Status);
+                                    ChangePassword(Request.TagUID, Request.GetDefaultPassword1(), Request.Passwords[1], Request.GetPassword(1), PasswordIdentifier.Write, ref obidResponse, ref Status);
                                     ChangePassword(Request.TagUID, Request.GetDefaultPassword1(), Request.Passwords[2], Request.GetPassword(2), PasswordIdentifier.Destroy, ref obidResponse, ref Status);
-                                    bool EasAfiPasswordResult = ChangePassword(Request.TagUID, Request.GetDefaultPassword2(), Request.Passwords[3], Request.GetPassword(3), PasswordIdentifier.EasAfi, ref obidResponse, ref Status);
+                                    ChangePassword(Request.TagUID, Request.GetDefaultPassword2(), Request.Passwords[3], Request.GetPassword(3), PasswordIdentifier.EasAfi, ref obidResponse, ref Status);
                                     // The privacy password is written as the fixed value from
                                     // GetPrivacyPassword, not a random one, so RefreshReader can
                                     // later unlock any tag prepared here using only the tag's
@@ -1120,14 +1120,14 @@ namespace RenroVo.CyneVio.Authenticator
         private bool ChangePrivacyPassword(UInt64 TagUID, uint OldPassword, uint NewPassword, uint NewPasswordEncoded, PasswordIdentifier Identifier, ref OBIDResponse Response, ref byte Status)
         {
             _ObidComm.SendCommand(ISOStandard.SliCommands.GetSetPasswordCommand(TagUID, Identifier, OldPassword), out Response);
-            bool SetOldResult = Response.IsSetPasswordResponse(out Status);
+            Response.IsSetPasswordResponse(out Status);
 
             if (_ObidComm.SendCommand(ISOStandard.SliCommands.GetWritePasswordCommand(TagUID, Identifier, NewPassword), out Response))
             {
                 if (Response.IsWritePasswordResponse(out Status))
                 {
-                    bool SendResult  = _ObidComm.SendCommand(ISOStandard.SliCommands.GetSetPasswordCommand(TagUID, Identifier, NewPasswordEncoded), out Response);
-                    bool SetNewResult = Response.IsSetPasswordResponse(out Status);
+                    _ObidComm.SendCommand(ISOStandard.SliCommands.GetSetPasswordCommand(TagUID, Identifier, NewPasswordEncoded), out Response);
+                    Response.IsSetPasswordResponse(out Status);
 
                     if (_ObidComm.SendCommand(ISOStandard.SliCommands.GetLockPasswordCommand(TagUID, Identifier), out Response))
                     {
@@ -1225,15 +1225,14 @@ namespace RenroVo.CyneVio.Authenticator
                     {
                         uint Password = WriteTagRequest.ComputePassword(WriteTagRequest.GetPrivacyPassword(), RandomNumber);
 
-                        bool SetPasswordResult = _ObidComm.SendCommand(ISOStandard.SliCommands.GetSetPasswordCommand(PasswordIdentifier.Privacy, Password), out Response);
+                        _ObidComm.SendCommand(ISOStandard.SliCommands.GetSetPasswordCommand(PasswordIdentifier.Privacy, Password), out Response);
                         // The set-password result is not checked; if it failed, GetSystemInfo
                         // below fails and the method returns false.
                         Response.IsSetPasswordResponse(out Status);
 
                         if (_ObidComm.GetSystemInfo(ISOMode.NonAddressed, 0, out SysInfo))
                         {
-                            var TagUID = SysInfo.UID;
-                            bool Result = _ObidComm.SendCommand(ISOStandard.SliCommands.GetEnablePrivacyCommand(Mode.NonAddressed, Password), out Response);
+                            _ObidComm.SendCommand(ISOStandard.SliCommands.GetEnablePrivacyCommand(Mode.NonAddressed, Password), out Response);
                         }
                     }
                 }
@@ -1252,7 +1251,7 @@ namespace RenroVo.CyneVio.Authenticator
 
             // A true result makes the thread loop queue ReadTagStop, so privacy reading ends after
             // the first tag found.
-            return (SysInfo == null) ? false : true;
+            return SysInfo != null;
         }
 
         /// <summary>

@@ -119,7 +119,7 @@ namespace RenroVo.CyneVio.Authenticator
             // An item counts as active only while its status equals the mItemAdded resource,
             // compared exactly and case-sensitively. Any later status makes this return false, and
             // so does a null status.
-            return ((this.Status == Resources.mItemAdded) ? true : false);
+            return this.Status == Resources.mItemAdded;
         }
     }
 }

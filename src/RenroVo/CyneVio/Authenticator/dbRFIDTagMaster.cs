@@ -76,7 +76,7 @@ namespace RenroVo.CyneVio.Authenticator
             // Only the mActive resource counts as active here. That is a different resource from
             // the one the vendor device checks, so tag rows and device rows use separate status
             // vocabularies.
-            return ((this.Status == Resources.mActive) ? true : false);
+            return this.Status == Resources.mActive;
         }
     }
 }

@@ -46,7 +46,7 @@ namespace RenroVo.CyneVio.Authenticator
             // Active means the status text equals the mInService resource exactly, using ordinal,
             // case-sensitive string equality. A null status, or the same word in different case or
             // with spaces, counts as not active.
-            return ((this.Status == Resources.mInService) ? true : false);
+            return this.Status == Resources.mInService;
         }
 
         public override string ToString()

@@ -80,7 +80,7 @@ namespace RenroVo.CyneVio.Authenticator
                     // requires interactive sign-in.
                     authResult = await Program.IdentityClient.AcquireTokenSilent(PendingItemKeys, accounts.FirstOrDefault()).ExecuteAsync();
                 }
-                catch (MsalUiRequiredException msalEx)
+                catch (MsalUiRequiredException)
                 {
                     try
                     {

@@ -24,21 +24,21 @@ namespace RenroVo.CyneVio.Authenticator
 			ResetButton.Enabled = true;
 			ItemIdLabel.Text = systemInfo.UID;
 
-			Item tag = await DataService.GetItemByTagIdAsync(systemInfo.UID);
-			if (tag == null)
+			Item item = await DataService.GetItemByTagIdAsync(systemInfo.UID);
+			if (item == null)
 			{
 				LogMemo.Text = "Did you scan a fake? No info in the vendor table";
 				return;
 			}
 			// A stored item with RFIDKey 0 is rejected as fake, unlike a missing item,
 			// which is only suspected.
-			if (tag.RFIDKey == 0)
+			if (item.RFIDKey == 0)
 			{
 				LogMemo.Text = "Fake Fake Fake Fake. We know what we scanned";
 				return;
 			}
 
-			ShowItemDetails(tag);
+			ShowItemDetails(item);
 		}
 
 		async void SaveTag(RFTagEncrypt tagEncrypt)
@@ -86,7 +86,7 @@ namespace RenroVo.CyneVio.Authenticator
 			{
 				// An existing master is writable only while not active, or when active but not yet
 				// linked to an item (ItemKey 0).
-				canWrite = !rfidTagMaster.IsActive() ? true : rfidTagMaster.ItemKey == 0;
+				canWrite = !rfidTagMaster.IsActive() || rfidTagMaster.ItemKey == 0;
 			}
 
 			if (canWrite)

@@ -36,16 +36,15 @@ namespace RenroVo.CyneVio.Authenticator
 			}
 			if (data.result)
 			{
-				RFTagEncrypt mResponse = new RFTagEncrypt();
-				var rfTagEncrypt = mResponse;
+				RFTagEncrypt tagEncrypt = new RFTagEncrypt();
 				ulong TagID = data.WriteTagReq.TagUID;
 				// X10 writes the serial as at least ten upper-case hex digits, zero-padded, so 255
 				// becomes 00000000FF.
-				rfTagEncrypt.TagUID = TagID.ToString("X10");
-				mResponse.EncryptionKey1 = data.WriteTagReq.GetSignature();
-				mResponse.EncryptionKey2 = data.WriteTagReq.GetEncryptedString();
-				mResponse.EncryptionDate = DateTime.Now;
-				SaveTag(mResponse);
+				tagEncrypt.TagUID = TagID.ToString("X10");
+				tagEncrypt.EncryptionKey1 = data.WriteTagReq.GetSignature();
+				tagEncrypt.EncryptionKey2 = data.WriteTagReq.GetEncryptedString();
+				tagEncrypt.EncryptionDate = DateTime.Now;
+				SaveTag(tagEncrypt);
 			}
 		}
 
@@ -210,7 +209,7 @@ namespace RenroVo.CyneVio.Authenticator
 			}
 			// Repeats the earlier checks so credentialsValid is true only when every check passed;
 			// each early return leaves it false, as set at the top.
-			credentialsValid = (dbVendorDeviceOperations.Instance.Validate(vendorDevice) && dbUserOperations.Instance.Validate(CurrentDbUser) && dbUserOperations.Instance.Validate(CurrentDbUser) && (dbVendorDeviceOperations.Instance.GetVenderID(vendorDevice) == dbUserOperations.Instance.GetVenderID(CurrentDbUser))) ? true : false;
+			credentialsValid = dbVendorDeviceOperations.Instance.Validate(vendorDevice) && dbUserOperations.Instance.Validate(CurrentDbUser) && dbUserOperations.Instance.Validate(CurrentDbUser) && (dbVendorDeviceOperations.Instance.GetVenderID(vendorDevice) == dbUserOperations.Instance.GetVenderID(CurrentDbUser));
 			return credentialsValid;
 		}
 
@@ -221,11 +220,7 @@ namespace RenroVo.CyneVio.Authenticator
 		internal static void FormatLogMessage(Microsoft.Identity.Client.LogLevel level, string message, bool containsPii)
 		{
 			string mInfo = string.Format(My.Resources.frmMain_Trace_LogEventLog, level, message);
-			StringBuilder mLogMessage = new StringBuilder();
-			StringBuilder mHappyConcatString;
-			mHappyConcatString = mLogMessage.Append(mInfo);
-			frmMain.WriteLog(string.Concat(RenroVo.CyneVio.Authenticator.My.Settings.Default.app_ClassName, "On Rest Log "), mLogMessage.ToString());
-			mLogMessage.Clear();
+			frmMain.WriteLog(string.Concat(RenroVo.CyneVio.Authenticator.My.Settings.Default.app_ClassName, "On Rest Log "), mInfo);
 		}
 	}
 }
