@@ -27,9 +27,9 @@ namespace Singletons
             { 1024, 1 },      // UpdateConnectionButtons(disconnected): ConnectButton enabled
             { 1028, 0 },      // UpdateConnectionButtons(disconnected): DisconnectButton enabled
             { 1032, 0 },      // RefreshInfoLabel: connected when there is no reader
-            { 1036, -1 },     // OnFormLoad: RFIDKey of the new item
-            { 1040, 3 },      // OnFormLoad: RunState.ReadTag
-            { 1044, 30000 },  // OnFormLoad: read timeout (ms)
+            { 1036, -1 },     // OnSaveClick: RFIDKey of the new item
+            { 1040, 3 },      // OnSaveClick: RunState.ReadTag
+            { 1044, 30000 },  // OnSaveClick: read timeout (ms)
             { 1048, 1 },      // OnResetClick: ScanButton enabled
             { 1052, 0 },      // OnResetClick: ResetButton enabled
             { 1056, 3 },      // OnResetClick: RunState.ReadTag

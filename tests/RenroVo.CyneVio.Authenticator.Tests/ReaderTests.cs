@@ -67,7 +67,7 @@ namespace RenroVo.CyneVio.Authenticator.Tests
                 Assert.True(Ui.Pump(() => window.Get<StepProgressBarItem>("stepItemThree").State == StepProgressBarItemState.Active
                                           && window.Get<StepProgressBarItem>("stepItemFive").State != StepProgressBarItemState.Active, 30000));
                 Assert.True(Ui.Pump(() => window.Get<StepProgressBarItem>("stepItemSeven").State == StepProgressBarItemState.Active, 30000));
-                Assert.Equal("ICODE SLIX2", window.Get<StepProgressBarItem>("CurrentStep").ContentBlock2.Caption);
+                Assert.Equal("ICODE SLIX2", window.Get<StepProgressBarItem>("stepItemOne").ContentBlock2.Caption);
                 string master = _server.Get("dbRFIDTagMaster?TagUID=E0040150000000C1");
                 Assert.Contains("\"Status\":\"New\"", master);
                 Assert.Contains("\"RFIDKey\":" + MasterId(master), _server.Get("Item?Entity=SN-C1"));
@@ -95,7 +95,7 @@ namespace RenroVo.CyneVio.Authenticator.Tests
             using (MainWindow window = new MainWindow(true, "E0040150000000C2", "E0040150000000C3"))
             {
                 SignedIn(window);
-                StepProgressBarItem step = window.Get<StepProgressBarItem>("CurrentStep");
+                StepProgressBarItem step = window.Get<StepProgressBarItem>("stepItemOne");
 
                 window.Get<Button>("saveButton").PerformClick();
                 Assert.True(Ui.Pump(() => step.ContentBlock2.Caption == Resources.frmMain_Err_TooManyTagDetected));

@@ -29,7 +29,7 @@ namespace RenroVo.CyneVio.Authenticator.Tests
         private static void SignInStandIn(string oid)
         {
             SignIn.TokenCacheWriter.Write(Settings.Default.TokenCacheFile, Settings.Default.ClientId, Settings.Default.Authority,
-                                          Settings.Default.PendingItemKeys.Split(' '), oid, "Alice Archer", "alice@example.com");
+                                          Settings.Default.Scopes.Split(' '), oid, "Alice Archer", "alice@example.com");
         }
 
         [Fact]

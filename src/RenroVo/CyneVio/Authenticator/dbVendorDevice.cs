@@ -5,39 +5,39 @@ namespace RenroVo.CyneVio.Authenticator
 {
     public class dbVendorDevice
     {
-        private string _cap_deviceId;
+        private string _device_deviceId;
         public string DeviceId
         {
-            get { return this._cap_deviceId; }
-            set { this._cap_deviceId = value; }
+            get { return this._device_deviceId; }
+            set { this._device_deviceId = value; }
         }
 
-        private string _cap_serialNumber;
+        private string _device_serialNumber;
         public string SerialNumber
         {
-            get { return this._cap_serialNumber; }
-            set { this._cap_serialNumber = value; }
+            get { return this._device_serialNumber; }
+            set { this._device_serialNumber = value; }
         }
 
-        private long _cap_vendorKey;
+        private long _device_vendorKey;
         public long VendorKey
         {
-            get { return this._cap_vendorKey; }
-            set { this._cap_vendorKey = value; }
+            get { return this._device_vendorKey; }
+            set { this._device_vendorKey = value; }
         }
 
-        private DateTime _cap_inServiceDate;
+        private DateTime _device_inServiceDate;
         public DateTime InServiceDate
         {
-            get { return this._cap_inServiceDate; }
-            set { this._cap_inServiceDate = value; }
+            get { return this._device_inServiceDate; }
+            set { this._device_inServiceDate = value; }
         }
 
-        private string _cap_status;
+        private string _device_status;
         public string Status
         {
-            get { return this._cap_status; }
-            set { this._cap_status = value; }
+            get { return this._device_status; }
+            set { this._device_status = value; }
         }
 
         //   ╔═════════[ METHODS ]═════════╗

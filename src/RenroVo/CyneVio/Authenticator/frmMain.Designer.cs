@@ -80,7 +80,7 @@ namespace RenroVo.CyneVio.Authenticator
 			LogMemo.Text = item.Description;
 		}
 
-		private void OnFormLoad(object sender, EventArgs e)
+		private void OnSaveClick(object sender, EventArgs e)
 		{
 			Item item = new Item();
 			item.ItemType = ProductLookUp.Text;
@@ -100,7 +100,7 @@ namespace RenroVo.CyneVio.Authenticator
 			CurrentItem = item;
 			foreach (StepProgressBarItem step in ProgressSteps.Items)
 				step.State = StepProgressBarItemState.Inactive;
-			CurrentStep.ContentBlock2.Caption = "";
+			stepItemOne.ContentBlock2.Caption = "";
 			MainTabControl.SelectedTabPage = ProcessTabPage;
 			ChangeState((RunState)ConstantProvider.GetInt(1040));
 			reader.StartReadTag(ConstantProvider.GetInt(1044));

@@ -44,7 +44,7 @@ namespace RenroVo.CyneVio.Authenticator
         private MemoEdit NotesMemo;
         private XtraTabPage ProcessTabPage;
         private StepProgressBar ProgressSteps;
-        private StepProgressBarItem CurrentStep;
+        private StepProgressBarItem stepItemOne;
         private StepProgressBarItem stepItemTwo;
         private StepProgressBarItem stepItemThree;
         private StepProgressBarItem stepItemFour;
@@ -85,12 +85,12 @@ namespace RenroVo.CyneVio.Authenticator
 
         private readonly Color AccentColor = Color.SeaGreen;
         private readonly Color InactiveColor = Color.Firebrick;
-        private readonly string[] PendingItemKeys = Settings.Default.PendingItemKeys.Split(' ');
+        private readonly string[] Scopes = Settings.Default.Scopes.Split(' ');
         private readonly string AuthorityResetPassword = Settings.Default.AuthorityResetPassword;
         private readonly IPublicClientApplication _pca = Program.IdentityClient;
         private readonly DataManager _dm = new DataManager();
-        private readonly LogReader logReader = new LogReader();
-        private readonly LogWriter _L = LogWriter.Default;
+        private readonly AppLog appLog = new AppLog();
+        private readonly LogWriter _log = LogWriter.Default;
 
         private FeigControl reader;
         private RunState CurrentRunState = RunState.Startup;
@@ -127,7 +127,7 @@ namespace RenroVo.CyneVio.Authenticator
 
         private void WriteLog(NorthernApex.Logger.LogLevel level, string message)
         {
-            _L.Log(level, message);
+            _log.Log(level, message);
         }
 
         internal static void WriteLog(string source, string message)

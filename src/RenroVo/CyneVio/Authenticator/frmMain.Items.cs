@@ -22,7 +22,7 @@ namespace RenroVo.CyneVio.Authenticator
         /// <summary>
         /// Signs the current user out, removes every cached account and returns to the login tab.
         /// </summary>
-        async private void Retry(object sender, EventArgs e)
+        async private void OnDisconnectClick(object sender, EventArgs e)
         {
             // The user is cleared and the login tab is shown before any await, so the form leaves
             // the signed-in state even if account removal fails.
@@ -44,15 +44,15 @@ namespace RenroVo.CyneVio.Authenticator
             }
             catch (MsalException msalEx)
             {
-                _L.Log(LogLevel.Error, string.Format("Error Acquiring Token: {0}", msalEx));
+                _log.Log(LogLevel.Error, string.Format("Error Acquiring Token: {0}", msalEx));
             }
         }
 
         /// <summary>
-        /// Returns false and leaves the lookup untouched when the query gives null. SelectedValue
-        /// becomes the caption of the only visible column.
+        /// Returns false and leaves the lookup untouched when the query gives null. Caption
+        /// becomes the heading of the only visible column.
         /// </summary>
-        async private Task<bool> PopulateCboMaster(string Filter, LookUpEdit LookUp, string SelectedValue)
+        async private Task<bool> PopulateCboMaster(string Filter, LookUpEdit LookUp, string Caption)
         {
             List<MasterItemRecord> records = await _dm.ExecuteToListAsync<MasterItemRecord>(Filter);
             if(records != null)
@@ -64,7 +64,7 @@ namespace RenroVo.CyneVio.Authenticator
                 LookUp.Properties.PopulateColumns();
                 foreach (LookUpColumnInfo column in LookUp.Properties.Columns)
                     column.Visible = column.FieldName == "DisplayText";
-                LookUp.Properties.Columns["DisplayText"].Caption = SelectedValue;
+                LookUp.Properties.Columns["DisplayText"].Caption = Caption;
                 // Clears any earlier choice so the lookup starts empty against the new list.
                 LookUp.EditValue = null;
                 return true;
@@ -75,7 +75,7 @@ namespace RenroVo.CyneVio.Authenticator
         /// <summary>
         /// Method will create a new item from the on-screen fields and save it to the database
         /// </summary>
-        async private void RefreshItem(object sender, EventArgs e)
+        async private void OnNextClick(object sender, EventArgs e)
         {
             Item i = new Item();
             i.ItemType = ProductLookUp.Text;

@@ -51,7 +51,7 @@ namespace RenroVo.CyneVio.Authenticator
             this.NotesMemo = new DevExpress.XtraEditors.MemoEdit();
             this.ProcessTabPage = new DevExpress.XtraTab.XtraTabPage();
             this.ProgressSteps = new DevExpress.XtraEditors.StepProgressBar();
-            this.CurrentStep = new DevExpress.XtraEditors.StepProgressBarItem();
+            this.stepItemOne = new DevExpress.XtraEditors.StepProgressBarItem();
             this.stepItemTwo = new DevExpress.XtraEditors.StepProgressBarItem();
             this.stepItemThree = new DevExpress.XtraEditors.StepProgressBarItem();
             this.stepItemFour = new DevExpress.XtraEditors.StepProgressBarItem();
@@ -127,9 +127,9 @@ namespace RenroVo.CyneVio.Authenticator
             // Any nonzero value gives true and only 0 gives false, so 1 and 7 both turn visual
             // styles on.
             this.DisconnectButton.UseVisualStyleBackColor = ConstantProvider.GetInt32(1120) != 0;
-            // A click on this button runs Retry, which must match EventHandler (object,
-            // EventArgs). Renaming the method means updating this line.
-            this.DisconnectButton.Click += new EventHandler(this.Retry);
+            // A click on this button runs OnDisconnectClick, which must match EventHandler
+            // (object, EventArgs). Renaming the method means updating this line.
+            this.DisconnectButton.Click += new EventHandler(this.OnDisconnectClick);
             // 
             // ConnectButton
             // 
@@ -141,8 +141,8 @@ namespace RenroVo.CyneVio.Authenticator
             this.ConnectButton.Text = ResourceStrings.GetString(2354);
             this.ConnectButton.UseVisualStyleBackColor = ConstantProvider.GetInt32(1160) != 0;
             this.ConnectButton.Visible = ConstantProvider.GetInt32(1164) != 0;
-            // A click on this button runs btnListen_Click.
-            this.ConnectButton.Click += new EventHandler(this.btnListen_Click);
+            // A click on this button runs OnConnectClick.
+            this.ConnectButton.Click += new EventHandler(this.OnConnectClick);
             // 
             // userNameLabel
             // 
@@ -403,8 +403,8 @@ namespace RenroVo.CyneVio.Authenticator
             this.saveButton.TabIndex = ConstantProvider.GetInt32(1724);
             this.saveButton.Text = ResourceStrings.GetString(3247);
             this.saveButton.UseVisualStyleBackColor = ConstantProvider.GetInt32(1728) != 0;
-            // A click on saveButton runs OnFormLoad.
-            this.saveButton.Click += new EventHandler(this.OnFormLoad);
+            // A click on saveButton runs OnSaveClick.
+            this.saveButton.Click += new EventHandler(this.OnSaveClick);
             // 
             // NotesMemo
             // 
@@ -430,9 +430,9 @@ namespace RenroVo.CyneVio.Authenticator
             // 
             this.ProgressSteps.ItemOptions.Indicator.ActiveStateImageOptions.SvgImage = (DevExpress.Utils.Svg.SvgImage)resources.GetObject(ResourceStrings.GetString(3347));
             this.ProgressSteps.ItemOptions.Indicator.InactiveStateDrawMode = (DevExpress.XtraEditors.IndicatorDrawMode)ConstantProvider.GetInt32(1768);
-            // Steps appear in the order they are added here, so CurrentStep is the first step and
+            // Steps appear in the order they are added here, so stepItemOne is the first step and
             // stepItemSeven the last.
-            this.ProgressSteps.Items.Add(this.CurrentStep);
+            this.ProgressSteps.Items.Add(this.stepItemOne);
             this.ProgressSteps.Items.Add(this.stepItemTwo);
             this.ProgressSteps.Items.Add(this.stepItemThree);
             this.ProgressSteps.Items.Add(this.stepItemFour);
@@ -446,11 +446,11 @@ namespace RenroVo.CyneVio.Authenticator
             this.ProgressSteps.Size = new Size(ConstantProvider.GetInt32(1784), ConstantProvider.GetInt32(1788));
             this.ProgressSteps.TabIndex = ConstantProvider.GetInt32(1792);
             // 
-            // CurrentStep
+            // stepItemOne
             // 
-            this.CurrentStep.ContentBlock1.Caption = ResourceStrings.GetString(3524);
-            this.CurrentStep.ContentBlock2.Caption = ResourceStrings.GetString(3541);
-            this.CurrentStep.Name = ResourceStrings.GetString(3624);
+            this.stepItemOne.ContentBlock1.Caption = ResourceStrings.GetString(3524);
+            this.stepItemOne.ContentBlock2.Caption = ResourceStrings.GetString(3541);
+            this.stepItemOne.Name = ResourceStrings.GetString(3624);
             // 
             // stepItemTwo
             // 
@@ -576,8 +576,8 @@ namespace RenroVo.CyneVio.Authenticator
             this.nextButton.UseVisualStyleBackColor = ConstantProvider.GetInt32(2096) != 0;
             // Sets whether nextButton is visible when the form opens. Nonzero means visible.
             this.nextButton.Visible = ConstantProvider.GetInt32(2100) != 0;
-            // A click on nextButton runs RefreshItem.
-            this.nextButton.Click += new EventHandler(this.RefreshItem);
+            // A click on nextButton runs OnNextClick.
+            this.nextButton.Click += new EventHandler(this.OnNextClick);
             // 
             // ResultTabPage
             // 

@@ -18,10 +18,10 @@ namespace RenroVo.CyneVio.Authenticator
             vendorDevice = await ActivateVendorDeviceAsync(code);
 
             if (vendorDevice == null)
-                logReader.LogMessage(LogLevel.WARN, $"API call failed, device null. Code: {code}");
+                appLog.LogMessage(LogLevel.WARN, $"API call failed, device null. Code: {code}");
             else
             {
-                logReader.LogMessage(LogLevel.INFO, $"Device activated {vendorDevice}");
+                appLog.LogMessage(LogLevel.INFO, $"Device activated {vendorDevice}");
 
                 string error;
 
@@ -43,10 +43,10 @@ namespace RenroVo.CyneVio.Authenticator
             CurrentDbUser = await GetUserAsync(userKey);
 
             if (CurrentDbUser == null)
-                logReader.LogMessage(LogLevel.WARN, $"API call failed, user null. Key: {userKey}");
+                appLog.LogMessage(LogLevel.WARN, $"API call failed, user null. Key: {userKey}");
             else
             {
-                logReader.LogMessage(LogLevel.INFO, $"User loaded {CurrentDbUser}");
+                appLog.LogMessage(LogLevel.INFO, $"User loaded {CurrentDbUser}");
 
                 string error;
 
@@ -66,7 +66,7 @@ namespace RenroVo.CyneVio.Authenticator
 
         #region UI Event
 
-        private async void btnListen_Click(object sender, EventArgs e)
+        private async void OnConnectClick(object sender, EventArgs e)
         {
             AuthenticationResult authResult = null;
 
@@ -78,13 +78,13 @@ namespace RenroVo.CyneVio.Authenticator
                 {
                     // With no cached account, FirstOrDefault passes null, and the silent call then
                     // requires interactive sign-in.
-                    authResult = await Program.IdentityClient.AcquireTokenSilent(PendingItemKeys, accounts.FirstOrDefault()).ExecuteAsync();
+                    authResult = await Program.IdentityClient.AcquireTokenSilent(Scopes, accounts.FirstOrDefault()).ExecuteAsync();
                 }
                 catch (MsalUiRequiredException)
                 {
                     try
                     {
-                        authResult = await Program.IdentityClient.AcquireTokenInteractive(PendingItemKeys).ExecuteAsync();
+                        authResult = await Program.IdentityClient.AcquireTokenInteractive(Scopes).ExecuteAsync();
                     }
                     catch (MsalException interactiveEx)
                     {
@@ -93,14 +93,14 @@ namespace RenroVo.CyneVio.Authenticator
                         // owned by this window.
                         if (interactiveEx.Message.Contains("ResetPassword"))
                         {
-                            authResult = await Program.IdentityClient.AcquireTokenInteractive(PendingItemKeys)
+                            authResult = await Program.IdentityClient.AcquireTokenInteractive(Scopes)
                                                                      .WithParentActivityOrWindow(Handle)
                                                                      .WithPrompt(Prompt.SelectAccount)
                                                                      .WithAuthority(AuthorityResetPassword)
                                                                      .ExecuteAsync();
                         }
                         else
-                            logReader.LogMessage(LogLevel.ERROR, $"While attempting to sign in{Environment.NewLine}{MethodInfo.GetCurrentMethod()}::{interactiveEx}");
+                            appLog.LogMessage(LogLevel.ERROR, $"While attempting to sign in{Environment.NewLine}{MethodInfo.GetCurrentMethod()}::{interactiveEx}");
                     }
                 }
             }
@@ -109,7 +109,7 @@ namespace RenroVo.CyneVio.Authenticator
                 // This handler catches failures from the silent call, from the reset-authority
                 // retry and interactive failures that are not an MsalException; only these paths
                 // return early.
-                logReader.LogMessage(LogLevel.ERROR, $"While Attempting to reset the password{Environment.NewLine}{MethodInfo.GetCurrentMethod()}::{err}");
+                appLog.LogMessage(LogLevel.ERROR, $"While Attempting to reset the password{Environment.NewLine}{MethodInfo.GetCurrentMethod()}::{err}");
                 return;
             }
 

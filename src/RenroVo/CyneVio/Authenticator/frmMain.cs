@@ -81,19 +81,19 @@ namespace RenroVo.CyneVio.Authenticator
 						{
 							reader.StopReadTag();
 							ChangeState(RunState.WriteTag);
-							CurrentStep.State = DevExpress.XtraEditors.StepProgressBarItemState.Active;
-							CurrentStep.ContentBlock2.Caption = data.TagList[0].Version;
+							stepItemOne.State = DevExpress.XtraEditors.StepProgressBarItemState.Active;
+							stepItemOne.ContentBlock2.Caption = data.TagList[0].Version;
 							ProcessTransponder(data.TagList[0]);
 						}
 						else if (data.TagList.Count == 0)
 						{
-							CurrentStep.State = DevExpress.XtraEditors.StepProgressBarItemState.Inactive;
-							CurrentStep.ContentBlock2.Caption = "";
+							stepItemOne.State = DevExpress.XtraEditors.StepProgressBarItemState.Inactive;
+							stepItemOne.ContentBlock2.Caption = "";
 						}
 						else
 						{
-							CurrentStep.State = DevExpress.XtraEditors.StepProgressBarItemState.Inactive;
-							CurrentStep.ContentBlock2.Caption = My.Resources.frmMain_Err_TooManyTagDetected;
+							stepItemOne.State = DevExpress.XtraEditors.StepProgressBarItemState.Inactive;
+							stepItemOne.ContentBlock2.Caption = My.Resources.frmMain_Err_TooManyTagDetected;
 						}
 
 						break;

@@ -62,9 +62,9 @@ namespace RenroVo.CyneVio.Authenticator.My
         /// </summary>
         [ApplicationScopedSetting]
         [DefaultSettingValue("https://renrovob2c.onmicrosoft.com/authenticator-api/items.read https://renrovob2c.onmicrosoft.com/authenticator-api/items.write")]
-        public string PendingItemKeys
+        public string Scopes
         {
-            get { return (string)this["PendingItemKeys"]; }
+            get { return (string)this["Scopes"]; }
         }
 
         [UserScopedSetting]

@@ -15,7 +15,7 @@ namespace RenroVo.CyneVio.Library
     /// <summary>
     /// Writes the application's messages to the program's log.
     /// </summary>
-    public class LogReader
+    public class AppLog
     {
         public void LogMessage(LogLevel level, string message)
         {
