@@ -104,7 +104,7 @@ namespace RenroVo.CyneVio.Authenticator
 
         public frmMain()
         {
-            LoadConfiguration();
+            InitializeComponent();
 
             reader = new FeigControl();
             reader.ConnectionStatusChanged += HandleConnectionStatus;

@@ -16,7 +16,7 @@ namespace RenroVo.CyneVio.Authenticator
         /// Run it once per instance, before the form is shown. A second call would replace
         /// `components` and every control field and add a second set of controls to the form.
         /// </summary>
-        private void LoadConfiguration()
+        private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
             OptionsSpelling serialSpelling = new OptionsSpelling();
